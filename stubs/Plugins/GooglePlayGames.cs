@@ -12,7 +12,7 @@ namespace GooglePlayGames
     public class PlayGamesPlatform : Local
     {
         static PlayGamesPlatform instance;
-        static bool signedInBefore;
+        bool signedInBefore;
 
         public static bool DebugLogEnabled { get; set; }
 

@@ -125,7 +125,7 @@ namespace UnityEngine
                 }
                 foreach (MonoBehaviour b in waiting)
                 {
-                    if (!b.destroyed && !b.started && b.enabled && b.gameObject.activeInHierarchy)
+                    if (!b.destroyed && !b.started && b.enabled && b.gameObject.activeInHierarchy && !b.gameObject.destroyQueued)
                     {
                         b.started = true;
                         Messages.Invoke(b, "Start", null, false);
