@@ -1,0 +1,6 @@
+/// <summary>
+/// Spawned as Pandillero_Green_IA is; the prefab's own values and its zombie attack tags make it a zombie.
+/// </summary>
+public class Zombie_Cleaner_Prefab : Pandillero_Green_IA
+{
+}
