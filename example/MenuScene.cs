@@ -16,12 +16,12 @@ public static class MenuScene
         GameController game = total.AddComponent<GameController>();
         total.AddComponent<Google_Play_Manager>();
         Transform prefabs = Scenes.PrefabHolder(total.transform);
-        game.Jugadores = new[] { Scenes.Make("Alexia", prefabs, "Player"), Scenes.Make("Charlie", prefabs, "Player") };
+        game.Jugadores = new[] { StreetLevel.Player(0, prefabs), StreetLevel.Player(1, prefabs) };
         game.MenuMuerte = DeathMenu(prefabs);
         game.IniciosAlexia = IniciosAlexia;
         game.IniciosCharlie = IniciosCharlie;
         game.UltimoNivel = new[] { IniciosAlexia[4], IniciosCharlie[4] };
-        game.NivelSupervivencia = Scenes.AlexiaStart + 7;
+        game.NivelSupervivencia = Scenes.Survival;
 
         GameObject menuObject = Scenes.Make("MenuControl");
         MenuControl menu = menuObject.AddComponent<MenuControl>();

@@ -11,8 +11,10 @@ using UnityEngine.UI;
 public static class Scenes
 {
     public const int Menu = 0;
+    /// <summary>Each character's story: a street level, the motorcycle level, a Sur level and four boss levels.</summary>
     public const int CharlieStart = 1;
     public const int AlexiaStart = 8;
+    public const int Survival = 15;
 
     static bool installed;
 
@@ -25,20 +27,32 @@ public static class Scenes
         }
     }
 
-    /// <summary>A fresh engine with the main menu loaded and its first frame run.</summary>
+    /// <summary>A fresh engine with the host's physics and the main menu loaded, and its first frame run.</summary>
     public static void Start()
     {
         Install();
         Engine.Reset();
+        Object.DontDestroyOnLoad(Make("Physics").AddComponent<HostPhysics>());
         SceneManager.LoadScene(Menu);
         Engine.Step();
     }
 
     static void Build(int index)
     {
+        int character = index < AlexiaStart ? 1 : 0;
+        int step = index - (character == 1 ? CharlieStart : AlexiaStart);
         if (index == Menu)
         {
             MenuScene.Build();
+        }
+        else if (index == Survival)
+        {
+            StreetLevel.Build(1, 16, false, true);
+        }
+        else if (step == 0)
+        {
+            // Charlie's story opens with the intro taunt.
+            StreetLevel.Build(character, 0, character == 1, false);
         }
         else
         {

@@ -74,6 +74,7 @@ namespace UnityEngine
             Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;
             Time.time += Time.deltaTime;
+            Input.BeginFrame(dt);
             foreach (GameObject go in objects.Where(g => g.transform.parent == null).ToList())
             {
                 AwakeNow(go);

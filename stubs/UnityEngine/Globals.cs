@@ -41,11 +41,14 @@ namespace UnityEngine
 
     /// <summary>
     /// Buttons, axes, keys, touches and the mouse are what the host set; a button or key is down or up
-    /// only in the frame its state changed. An axis that is not zero holds the button of its name.
+    /// only in the frame its state changed. An axis that is not zero holds the button of its name;
+    /// GetAxis moves toward the value the host set at 3 per second, as Unity's keyboard axes do.
     /// </summary>
     public static class Input
     {
+        const float Sensitivity = 3f;
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+        static readonly Dictionary<string, float> smoothed = new Dictionary<string, float>();
         static readonly HashSet<string> buttons = new HashSet<string>();
         static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
         static HashSet<string> heldBefore = new HashSet<string>();
@@ -56,8 +59,9 @@ namespace UnityEngine
         public static int touchCount => touches.Length;
         public static Touch GetTouch(int index) => touches[index];
 
-        public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float v) ? v : 0f;
-        public static bool GetButton(string buttonName) => buttons.Contains(buttonName) || GetAxis(buttonName) != 0f;
+        public static float GetAxis(string axisName) => smoothed.TryGetValue(axisName, out float v) ? v : 0f;
+        static float Raw(string axisName) => axes.TryGetValue(axisName, out float v) ? v : 0f;
+        public static bool GetButton(string buttonName) => buttons.Contains(buttonName) || Raw(buttonName) != 0f;
         public static bool GetButtonDown(string buttonName) => GetButton(buttonName) && !heldBefore.Contains(buttonName);
         public static bool GetButtonUp(string buttonName) => !GetButton(buttonName) && heldBefore.Contains(buttonName);
         public static bool GetKeyDown(KeyCode key) => keys.Contains(key) && !keysBefore.Contains(key);
@@ -90,6 +94,19 @@ namespace UnityEngine
 
         public static void SetTouches(params Touch[] current) => touches = current;
 
+        internal static void BeginFrame(float dt)
+        {
+            foreach (KeyValuePair<string, float> axis in axes)
+            {
+                float v = GetAxis(axis.Key);
+                if (axis.Value != 0 && v != 0 && Math.Sign(axis.Value) != Math.Sign(v))
+                {
+                    v = 0;
+                }
+                smoothed[axis.Key] = v < axis.Value ? Math.Min(v + Sensitivity * dt, axis.Value) : Math.Max(v - Sensitivity * dt, axis.Value);
+            }
+        }
+
         internal static void EndFrame()
         {
             heldBefore = new HashSet<string>(buttons.Concat(axes.Where(a => a.Value != 0f).Select(a => a.Key)));
@@ -99,6 +116,7 @@ namespace UnityEngine
         internal static void Clear()
         {
             axes.Clear();
+            smoothed.Clear();
             buttons.Clear();
             keys.Clear();
             heldBefore.Clear();

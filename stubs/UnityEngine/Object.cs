@@ -50,6 +50,10 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object =>
             (T)Engine.Clone(original, null, null, parent);
 
+        /// <summary>The components of that type on the active objects.</summary>
+        public static T[] FindObjectsOfType<T>() where T : Object =>
+            System.Linq.Enumerable.ToArray(System.Linq.Enumerable.SelectMany(Engine.Live(), g => g.GetComponents<T>()));
+
         /// <summary>Takes effect at the end of the frame.</summary>
         public static void Destroy(Object obj) => Engine.QueueDestroy(obj);
 

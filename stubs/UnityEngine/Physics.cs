@@ -52,26 +52,29 @@ namespace UnityEngine
 
     public static class Physics
     {
+        /// <summary>The nearest box of a live BoxCollider2D that the ray crosses, in the box's own plane.</summary>
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
             hitInfo = default;
             bool hit = false;
-            foreach (BoxCollider2D box in Engine.Live().SelectMany(g => g.GetComponents<BoxCollider2D>()).Where(b => b.enabled))
+            foreach (BoxCollider2D box in Object.FindObjectsOfType<BoxCollider2D>().Where(b => b.enabled))
             {
                 Transform t = box.transform;
-                Vector3 center = t.TransformPoint(box.offset);
-                if (Mathf.Abs(ray.direction.z) < 1e-6f)
+                Vector3 origin = t.InverseTransformPoint(ray.origin);
+                Vector3 along = t.InverseTransformPoint(ray.origin + ray.direction) - origin;
+                if (Mathf.Abs(along.z) < 1e-6f)
                 {
                     continue;
                 }
-                float d = (center.z - ray.origin.z) / ray.direction.z;
-                Vector3 p = ray.GetPoint(d);
-                Vector3 s = t.lossyScale;
-                if (d >= 0 && (!hit || d < hitInfo.distance) &&
-                    Mathf.Abs(p.x - center.x) <= Mathf.Abs(box.size.x * s.x) / 2 && Mathf.Abs(p.y - center.y) <= Mathf.Abs(box.size.y * s.y) / 2)
+                float k = -origin.z / along.z;
+                Vector3 p = origin + along * k;
+                Vector3 point = t.TransformPoint(p);
+                float d = Vector3.Distance(ray.origin, point);
+                if (k >= 0 && (!hit || d < hitInfo.distance) &&
+                    Mathf.Abs(p.x - box.offset.x) <= box.size.x / 2 && Mathf.Abs(p.y - box.offset.y) <= box.size.y / 2)
                 {
                     hit = true;
-                    hitInfo = new RaycastHit { transform = t, point = p, distance = d };
+                    hitInfo = new RaycastHit { transform = t, point = point, distance = d };
                 }
             }
             return hit;

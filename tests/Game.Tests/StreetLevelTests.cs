@@ -1,0 +1,291 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class StreetLevelTests : GameTest
+{
+    static PlayerControl Control => Player.GetComponent<PlayerControl>();
+
+    [Fact]
+    public void LevelStartsWithTheSelectedCharacterAtTheOrigin()
+    {
+        Play(Scenes.AlexiaStart, 0);
+        Engine.Step();
+        Assert.Equal("Alexia(Clone)", Player.name);
+        Assert.Equal(LevelObject.transform, Player.transform.parent);
+        Assert.Equal(new Vector3(2, -2, 0), Player.transform.position);
+        Assert.True(Control.enabled);
+        Assert.True(Shown("PunchButton"));
+        Assert.True(GameObject.Find("Joystick(Clone)").GetComponent<GUITexture>().enabled);
+        Assert.Equal(2f, GameObject.FindGameObjectWithTag("MainCamera").transform.position.x, 3);
+    }
+
+    [Fact]
+    public void IntroLevelHandsTheControlsOverAtIniciarJuego()
+    {
+        Play(Scenes.CharlieStart, 1);
+        Engine.Step();
+        Assert.False(Control.enabled);
+        Assert.False(Shown("PunchButton"));
+        Assert.Equal("Taunt1", Player.GetComponent<Animator>().CurrentState(0));
+
+        Engine.Run(1.6f);
+        Assert.True(Control.enabled);
+        Assert.True(Shown("PunchButton"));
+        Assert.True(GameObject.Find("Joystick(Clone)").GetComponent<GUITexture>().enabled);
+    }
+
+    [Fact]
+    public void WalkingMovesThePlayerAndTheCameraWithinTheirLimits()
+    {
+        Play(Scenes.AlexiaStart, 0);
+        Input.SetAxis("Horizontal", 1);
+        Engine.Run(1f);
+        Assert.InRange(Player.transform.position.x, 5.5f, 6.5f);
+        Transform camera = GameObject.FindGameObjectWithTag("MainCamera").transform;
+        Assert.Equal(Player.transform.position.x, camera.position.x, 3);
+
+        Input.SetAxis("Horizontal", -1);
+        Engine.Run(6f);
+        Assert.Equal(-10f, camera.position.x, 3);
+        Vector3 onScreen = camera.GetComponent<Camera>().WorldToScreenPoint(Player.transform.position);
+        Assert.InRange(onScreen.x, Screen.width * 0.04f, Screen.width * 0.06f);
+        Assert.False(Control.facingRight);
+    }
+
+    [Fact]
+    public void TilesRecycleAndTheSectionGateHoldsTheView()
+    {
+        Play(Scenes.AlexiaStart, 0);
+        Input.SetAxis("Horizontal", 1);
+        Engine.Run(3f);
+        float[] tiles = Level.Foregrounds.Select(t => t.transform.position.x).ToArray();
+        Assert.Equal(new[] { 0f, 10f, 20f, 30f }, tiles);
+        Assert.Equal(2, Level.ContadorPiso);
+
+        Engine.Run(10f);
+        CameraFollow camera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<CameraFollow>();
+        Assert.True(Level.ContadorPiso >= 3);
+        Assert.Equal(30f, camera.maxXAndY.x, 3);
+        Assert.Equal(30f, camera.transform.position.x, 3);
+        Assert.InRange(Player.transform.position.x, 37f, 39f);
+
+        Level.permitirAvazar();
+        Assert.Equal(0, Level.ContadorPiso);
+        Assert.Equal(Level.Foregrounds[1].transform.position.x, camera.minXAndY.x);
+        Assert.Equal(Level.Foregrounds[2].transform.position.x, camera.maxXAndY.x);
+    }
+
+    [Fact]
+    public void AWaveSpawnsAndEndsWhenItsEnemiesDie()
+    {
+        Play(Scenes.AlexiaStart, 0);
+        Engine.Run(5f);
+        int wave = Enemies.Length;
+        Assert.InRange(wave, 2, 3);
+        Assert.Equal(2, Level.GetMododeJuego());
+
+        foreach (GameObject enemy in Enemies)
+        {
+            enemy.GetComponent<ControladorEnemigo>().vida = 9;
+            Punch(enemy);
+        }
+        Engine.Run(3f);
+        Assert.Empty(Enemies);
+        Assert.Equal(wave, Level.ReturnMaximoMuertes());
+        Assert.Equal(wave, PlayerPrefs.GetInt("Muertes"));
+        Assert.Contains(GameObject.FindObjectsOfType<SpriteRenderer>(), r => r.name == "Coin(Clone)");
+
+        Input.SetAxis("Horizontal", 1);
+        for (int i = 0; i < 200 && Level.GetMododeJuego() == 2; i++)
+        {
+            Engine.Step();
+        }
+        Assert.Equal(0, Level.GetMododeJuego());
+        Assert.Equal(0, Level.ContadorPiso);
+    }
+
+    [Fact]
+    public void LandedHitsCountTheComboAndTheScore()
+    {
+        Play(Scenes.AlexiaStart, 0);
+        Engine.Run(3f);
+        GameObject enemy = Enemies[0];
+        for (int i = 0; i < 3; i++)
+        {
+            Punch(enemy);
+        }
+        Assert.Equal("3", Level.NumberC.text);
+        Assert.Equal("HITS", Level.Hit.text);
+        Assert.Equal(1 + 2 + 3, Level.ReturnScore());
+        Assert.Equal(3f, Control.energy);
+        Assert.True(enemy.GetComponent<ControladorEnemigo>().vida < 100);
+
+        Engine.Run(2.5f);
+        Assert.Equal("HIT", Level.Hit.text);
+        Punch(enemy);
+        Assert.Equal("1", Level.NumberC.text);
+    }
+
+    [Fact]
+    public void AFullEnergyBarShowsTheSuperButtonAndTheSuperHitsEnemies()
+    {
+        Play(Scenes.AlexiaStart, 0);
+        Engine.Run(3f);
+        GameObject enemy = Enemies[0];
+        Control.energy = Control.Originalenergy - 0.5f;
+        Assert.False(Shown("SuperButton"));
+        Punch(enemy);
+        Assert.Equal(Control.Originalenergy, Control.energy);
+        Assert.True(Shown("SuperButton"));
+
+        float before = enemy.GetComponent<ControladorEnemigo>().vida;
+        Player.transform.position = enemy.transform.position + new Vector3(-2, 0, 0);
+        Scenes.Press("SuperButton");
+        Engine.Run(0.3f);
+        Assert.Equal(0f, Control.energy);
+        Assert.False(Shown("SuperButton"));
+        Assert.Equal(before - 25f, enemy.GetComponent<ControladorEnemigo>().vida);
+    }
+
+    [Fact]
+    public void DamageResetsTheComboAndADeathCostsALife()
+    {
+        Play(Scenes.AlexiaStart, 0);
+        Engine.Run(3f);
+        Punch(Enemies[0]);
+        Assert.Equal("1", Level.NumberC.text);
+
+        GameObject hit = new GameObject("hit");
+        hit.tag = "EnemyPunch";
+        Player.SendMessage("OnTriggerEnter2D", hit.AddComponent<BoxCollider2D>());
+        Assert.Equal(95f, Control.life);
+        Engine.Step();
+        Punch(Enemies[0]);
+        Assert.Equal("1", Level.NumberC.text);
+
+        Control.life = 0;
+        Engine.Run(1f);
+        Assert.Equal(2, Total.GetLife());
+        Engine.Run(6f);
+        Assert.True(Control.life > 0);
+        Assert.Equal("none", Player.GetComponent<Animator>().CurrentState(1));
+        Assert.False(Shown("MenuMuerte(Clone)"));
+    }
+
+    [Fact]
+    public void WithNoLivesLeftTheDeathMenuShowsAndReturnsToTheMenu()
+    {
+        for (int i = 0; i < 2; i++)
+        {
+            Total.RestLife();
+        }
+        Play(Scenes.AlexiaStart, 0);
+        Engine.Run(0.5f);
+        Control.life = 0;
+        Engine.Run(7f);
+        Assert.Equal(0, Total.GetLife());
+        Assert.Single(GameObject.FindObjectsOfType<Transform>(), t => t.name == "MenuMuerte(Clone)");
+        Assert.True(Scenes.Press("DeathMenuToMain"));
+        Assert.Equal(Scenes.Menu, ActiveScene);
+    }
+
+    [Fact]
+    public void PauseStopsTimeAndHidesTheControls()
+    {
+        Play(Scenes.AlexiaStart, 0);
+        Engine.Step();
+        Scenes.Press("PauseButton");
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(Shown("PausaMenu") && !Shown("PunchButton") && !Shown("Joystick(Clone)"));
+        Input.SetAxis("Horizontal", 1);
+        Engine.Run(1f);
+        Assert.Equal(2f, Player.transform.position.x, 3);
+        Input.SetAxis("Horizontal", 0);
+
+        Scenes.Press("Resume");
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(!Shown("PausaMenu") && Shown("PunchButton"));
+        Scenes.Press("PauseButton");
+        Scenes.Press("PauseToMenu");
+        Assert.Equal(Scenes.Menu, ActiveScene);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void AfterTheLastSectionTheScoreIsReportedAndTheNextLevelLoads()
+    {
+        Play(Scenes.AlexiaStart, 0);
+        EndLevelScript end = Level.GetComponent<EndLevelScript>();
+        for (int section = 0; section < 2; section++)
+        {
+            Input.SetAxis("Horizontal", 1);
+            for (int i = 0; i < 1000 && Level.GetMododeJuego() != 2; i++)
+            {
+                Engine.Step();
+            }
+            Input.SetAxis("Horizontal", 0);
+            foreach (GameObject enemy in Enemies)
+            {
+                enemy.GetComponent<ControladorEnemigo>().vida = 9;
+                Punch(enemy);
+            }
+            Engine.Run(3f);
+            Input.SetAxis("Horizontal", 1);
+            for (int i = 0; i < 200 && Level.GetMododeJuego() == 2; i++)
+            {
+                Engine.Step();
+            }
+            Input.SetAxis("Horizontal", 0);
+        }
+        Assert.True(end.enabled);
+        Assert.False(Shown("Joystick(Clone)"));
+        Engine.Step();
+        int score = Level.ReturnScore();
+        Assert.True(score > 0);
+        Assert.Equal(score, Total.GetHighScoreofLevel(0));
+        Engine.Run(3.5f);
+        Assert.Equal(Scenes.AlexiaStart + 1, ActiveScene);
+        Assert.Equal(Scenes.AlexiaStart + 1, Total.GetLeveltoPlay(0));
+        Assert.Equal(score, Total.GetHighScoreofLevel(0));
+    }
+
+    [Fact]
+    public void SurvivalRunsEndlessWavesAndEndsAtDeathWithTheScore()
+    {
+        Play(Scenes.Survival, 1);
+        Engine.Run(5f);
+        foreach (GameObject enemy in Enemies)
+        {
+            enemy.GetComponent<ControladorEnemigo>().vida = 9;
+            Punch(enemy);
+        }
+        Engine.Run(3f);
+        Assert.Equal(1, Level.GetMododeJuego());
+        Engine.Run(3f);
+        Assert.NotEmpty(Enemies);
+
+        int score = Level.ReturnScore();
+        Control.life = 0;
+        Engine.Run(6f);
+        Assert.Equal(score, Total.GetHighScoreofLevel(16));
+        Engine.Run(3f);
+        Assert.Equal(Scenes.Menu, ActiveScene);
+    }
+
+    [Fact]
+    public void TheOnScreenStickMovesThePlayer()
+    {
+        Play(Scenes.AlexiaStart, 0);
+        Engine.Step();
+        GameObject stick = GameObject.Find("Joystick(Clone)");
+        stick.transform.position += new Vector3(0.5f, 0, 0);
+        Engine.Run(1f);
+        Assert.Equal(0.5f, stick.GetComponent<Joystick>().movimiento.x, 3);
+        Assert.InRange(Player.transform.position.x, 3.5f, 4.5f);
+
+        stick.transform.position += new Vector3(0.5f, 0, 0);
+        Engine.Run(0.5f);
+        Assert.Equal("Run", Player.GetComponent<Animator>().CurrentState(0));
+    }
+}
