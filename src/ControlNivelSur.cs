@@ -559,7 +559,8 @@ public class ControlNivelSur : MonoBehaviour
         switch (NumeroEnemigo)
         {
             case 0:
-                // Only types 0, 9 and 14 keep their row compacted. With two or fewer alive the row
+            case 3:
+                // Only types 0, 3, 9 and 14 keep their row compacted. With two or fewer alive the row
                 // is not shifted, and the count drop alone frees the last slot.
                 if (NumDeEnemigos[EnemigoEnArreglo] > 2)
                 {
@@ -625,10 +626,6 @@ public class ControlNivelSur : MonoBehaviour
                 numEnemigosDestruidos++;
                 break;
             case 2:
-                NumDeEnemigos[EnemigoEnArreglo] -= 1;
-                numEnemigosDestruidos++;
-                break;
-            case 3:
                 NumDeEnemigos[EnemigoEnArreglo] -= 1;
                 numEnemigosDestruidos++;
                 break;

@@ -159,7 +159,11 @@ public class ControladorEnemigo : MonoBehaviour
 					contadorMuerte++;
 				}
 				if (contadorMuerte > 10) {
-					cNivel.GetComponent<ControlNivel> ().MuerteEnemigo (numeroEnemigo, numeroEnArreglo,NumeroEnEscenario);
+					if (cNivel) {
+						cNivel.MuerteEnemigo (numeroEnemigo, numeroEnArreglo,NumeroEnEscenario);
+					} else {
+						controlador.GetComponent<ControlNivelSur> ().MuerteEnemigo (numeroEnemigo, numeroEnArreglo,NumeroEnEscenario);
+					}
 					int numeroAleatorio = Random.Range (0, Monedas.Length);
 					Instantiate (Monedas [numeroAleatorio], this.gameObject.transform.position, Quaternion.identity);
 					Destroy (this.gameObject);

@@ -85,11 +85,7 @@ public class PlayerControl : MonoBehaviour {
         {
             SetTotalLife();
         }
-        runSpeed = maxSpeed;
-        camera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
-        levelController = GameObject.FindGameObjectWithTag("LevelController");
-        limiteSuperiorEscenario = levelController.GetComponent<ControlNivel>().limiteSuperiorEscenario;
-        limiteInferiorEscenario = levelController.GetComponent<ControlNivel>().limiteInferiorEscenario;
+        ReStart();
 
         life = Originallife;
         energy = 0;
@@ -181,7 +177,7 @@ public class PlayerControl : MonoBehaviour {
         // Lifeless makes ReducirVida run once per death; the respawn branch clears it.
         if (life <= 0 && !Lifeless)
         {
-            levelController.GetComponent<ControlNivel>().ReducirVida();
+            levelController.SendMessage("ReducirVida");
             Lifeless = true;
         }
 
@@ -258,7 +254,7 @@ public class PlayerControl : MonoBehaviour {
         {
             anim.SetTrigger("Super");
             energy = 0;
-            levelController.GetComponent<ControlNivel>().DeactivateSBoton();
+            levelController.SendMessage("DeactivateSBoton");
         }
 
         //Animation Running
@@ -638,7 +634,7 @@ public class PlayerControl : MonoBehaviour {
 
             if (contadorLevantarse >= 4f)
             {
-                if (TotalControl.GetComponent<GameController>().GetLife() > 0 && !levelController.GetComponent<ControlNivel>().survival)
+                if (TotalControl.GetComponent<GameController>().GetLife() > 0 && !Supervivencia())
                 {
                     TotalControl.GetComponent<GameController>().ShowDeathMenu(false);
                     anim.SetTrigger("Rise");
@@ -652,7 +648,7 @@ public class PlayerControl : MonoBehaviour {
                     Lifeless = false;
 
                 }
-                else if (!levelController.GetComponent<ControlNivel>().survival)
+                else if (!Supervivencia())
                 {
                     TotalControl.GetComponent<GameController>().ShowDeathMenu(true);
                 }
@@ -822,7 +818,7 @@ public class PlayerControl : MonoBehaviour {
 						if(energy > 0)
 						{
 							DecreaseEnergy();
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Blocking;
 							// Making damageCount positive starts the material flash that
 							// FixedUpdate clears after 0.08 s.
@@ -832,7 +828,7 @@ public class PlayerControl : MonoBehaviour {
 						else
 						{
 							life -= 2;
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Damage;
 							damageCount += Time.deltaTime;
 							Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
@@ -844,7 +840,7 @@ public class PlayerControl : MonoBehaviour {
                     {
                         anim.SetTrigger("Danno");
                         life -= 2;
-                        levelController.GetComponent<ControlNivel>().DamageContadorReset();
+                        levelController.SendMessage("DamageContadorReset");
                         Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
                         GetComponent<AudioSource>().clip = HurtSound[Random.Range(0, HurtSound.Length)];
                         GetComponent<AudioSource>().Play();
@@ -858,7 +854,7 @@ public class PlayerControl : MonoBehaviour {
 						if(energy > 0)
 						{
 							DecreaseEnergy();
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Blocking;
 							damageCount += Time.deltaTime;
 							Instantiate(BlockSound, transform.position, Quaternion.identity);
@@ -866,7 +862,7 @@ public class PlayerControl : MonoBehaviour {
 						else
 						{
 							life -= 3;
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Damage;
 							damageCount += Time.deltaTime;
 							Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
@@ -878,7 +874,7 @@ public class PlayerControl : MonoBehaviour {
                     {
                         anim.SetTrigger("Danno");
                         life -= 3;
-                        levelController.GetComponent<ControlNivel>().DamageContadorReset();
+                        levelController.SendMessage("DamageContadorReset");
                         Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
                         GetComponent<AudioSource>().clip = HurtSound[Random.Range(0, HurtSound.Length)];
                         GetComponent<AudioSource>().Play();
@@ -892,7 +888,7 @@ public class PlayerControl : MonoBehaviour {
 						if(energy > 0)
 						{
 							DecreaseEnergy();
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Blocking;
 							damageCount += Time.deltaTime;
 							Instantiate(BlockSound, transform.position, Quaternion.identity);
@@ -900,7 +896,7 @@ public class PlayerControl : MonoBehaviour {
 						else
 						{
 							life -= 6;
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Damage;
 							damageCount += Time.deltaTime;
 							Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
@@ -912,7 +908,7 @@ public class PlayerControl : MonoBehaviour {
                     {
                         anim.SetTrigger("Danno");
                         life -= 6;
-                        levelController.GetComponent<ControlNivel>().DamageContadorReset();
+                        levelController.SendMessage("DamageContadorReset");
                         Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
                         GetComponent<AudioSource>().clip = HurtSound[Random.Range(0, HurtSound.Length)];
                         GetComponent<AudioSource>().Play();
@@ -926,7 +922,7 @@ public class PlayerControl : MonoBehaviour {
 						if(energy > 0)
 						{
 							DecreaseEnergy();
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Blocking;
 							damageCount += Time.deltaTime;
 							Instantiate(BlockSound, transform.position, Quaternion.identity);
@@ -934,7 +930,7 @@ public class PlayerControl : MonoBehaviour {
 						else
 						{
 							life -= 8;
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Damage;
 							damageCount += Time.deltaTime;
 							Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
@@ -946,7 +942,7 @@ public class PlayerControl : MonoBehaviour {
                     {
                         anim.SetTrigger("Danno");
                         life -= 8;
-                        levelController.GetComponent<ControlNivel>().DamageContadorReset();
+                        levelController.SendMessage("DamageContadorReset");
                         Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
                         GetComponent<AudioSource>().clip = HurtSound[Random.Range(0, HurtSound.Length)];
                         GetComponent<AudioSource>().Play();
@@ -960,7 +956,7 @@ public class PlayerControl : MonoBehaviour {
 						if(energy > 0)
 						{
 							DecreaseEnergy();
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Blocking;
 							damageCount += Time.deltaTime;
 							Instantiate(BlockSound, transform.position, Quaternion.identity);
@@ -968,7 +964,7 @@ public class PlayerControl : MonoBehaviour {
 						else
 						{
 							life -= 11;
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Damage;
 							damageCount += Time.deltaTime;
 							Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
@@ -980,7 +976,7 @@ public class PlayerControl : MonoBehaviour {
                     {
                         anim.SetTrigger("Danno");
                         life -= 11;
-                        levelController.GetComponent<ControlNivel>().DamageContadorReset();
+                        levelController.SendMessage("DamageContadorReset");
                         Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
                         GetComponent<AudioSource>().clip = HurtSound[Random.Range(0, HurtSound.Length)];
                         GetComponent<AudioSource>().Play();
@@ -994,7 +990,7 @@ public class PlayerControl : MonoBehaviour {
 						if(energy > 0)
 						{
 							DecreaseEnergy();
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Blocking;
 							damageCount += Time.deltaTime;
 							Instantiate(BlockSound, transform.position, Quaternion.identity);
@@ -1002,7 +998,7 @@ public class PlayerControl : MonoBehaviour {
 						else
 						{
 							life -= 5;
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Damage;
 							damageCount += Time.deltaTime;
 							Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
@@ -1014,7 +1010,7 @@ public class PlayerControl : MonoBehaviour {
                     {
                         anim.SetTrigger("Danno");
                         life -= 5;
-                        levelController.GetComponent<ControlNivel>().DamageContadorReset();
+                        levelController.SendMessage("DamageContadorReset");
                         Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
                         GetComponent<AudioSource>().clip = HurtSound[Random.Range(0, HurtSound.Length)];
                         GetComponent<AudioSource>().Play();
@@ -1030,7 +1026,7 @@ public class PlayerControl : MonoBehaviour {
 						if(energy > 0)
 						{
 							DecreaseEnergy();
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Blocking;
 							damageCount += Time.deltaTime;
 							Instantiate(BlockSound, transform.position, Quaternion.identity);
@@ -1038,7 +1034,7 @@ public class PlayerControl : MonoBehaviour {
 						else
 						{
 							life -= 4;
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Damage;
 							damageCount += Time.deltaTime;
 							Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
@@ -1050,7 +1046,7 @@ public class PlayerControl : MonoBehaviour {
                     {
                         anim.SetTrigger("Danno");
                         life -= 4;
-                        levelController.GetComponent<ControlNivel>().DamageContadorReset();
+                        levelController.SendMessage("DamageContadorReset");
                         Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
                         GetComponent<AudioSource>().clip = HurtSound[Random.Range(0, HurtSound.Length)];
                         GetComponent<AudioSource>().Play();
@@ -1064,7 +1060,7 @@ public class PlayerControl : MonoBehaviour {
 						if(energy > 0)
 						{
 							DecreaseEnergy();
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Blocking;
 							damageCount += Time.deltaTime;
 							Instantiate(BlockSound, transform.position, Quaternion.identity);
@@ -1072,7 +1068,7 @@ public class PlayerControl : MonoBehaviour {
 						else
 						{
 							life -= 1.5f;
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Damage;
 							damageCount += Time.deltaTime;
 							Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
@@ -1084,7 +1080,7 @@ public class PlayerControl : MonoBehaviour {
                     {
                         anim.SetTrigger("Danno");
                         life -= 1.5f;
-                        levelController.GetComponent<ControlNivel>().DamageContadorReset();
+                        levelController.SendMessage("DamageContadorReset");
                         Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
                         GetComponent<AudioSource>().clip = HurtSound[Random.Range(0, HurtSound.Length)];
                         GetComponent<AudioSource>().Play();
@@ -1098,7 +1094,7 @@ public class PlayerControl : MonoBehaviour {
 						if(energy > 0)
 						{
 							DecreaseEnergy();
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Blocking;
 							damageCount += Time.deltaTime;
 							Instantiate(BlockSound, transform.position, Quaternion.identity);
@@ -1106,7 +1102,7 @@ public class PlayerControl : MonoBehaviour {
 						else
 						{
 							life -= 8;
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Damage;
 							damageCount += Time.deltaTime;
 							Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
@@ -1118,7 +1114,7 @@ public class PlayerControl : MonoBehaviour {
                     {
                         anim.SetTrigger("Danno");
                         life -= 8;
-                        levelController.GetComponent<ControlNivel>().DamageContadorReset();
+                        levelController.SendMessage("DamageContadorReset");
                         Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
                         GetComponent<AudioSource>().clip = HurtSound[Random.Range(0, HurtSound.Length)];
                         GetComponent<AudioSource>().Play();
@@ -1132,7 +1128,7 @@ public class PlayerControl : MonoBehaviour {
 						if(energy > 0)
 						{
 							DecreaseEnergy();
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Blocking;
 							damageCount += Time.deltaTime;
 							Instantiate(BlockSound, transform.position, Quaternion.identity);
@@ -1140,7 +1136,7 @@ public class PlayerControl : MonoBehaviour {
 						else
 						{
 							life -= 6;
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Damage;
 							damageCount += Time.deltaTime;
 							Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
@@ -1152,7 +1148,7 @@ public class PlayerControl : MonoBehaviour {
                     {
                         anim.SetTrigger("Danno");
                         life -= 6;
-                        levelController.GetComponent<ControlNivel>().DamageContadorReset();
+                        levelController.SendMessage("DamageContadorReset");
                         Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
                         GetComponent<AudioSource>().clip = HurtSound[Random.Range(0, HurtSound.Length)];
                         GetComponent<AudioSource>().Play();
@@ -1166,7 +1162,7 @@ public class PlayerControl : MonoBehaviour {
 						if(energy > 0)
 						{
 							DecreaseEnergy();
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Blocking;
 							damageCount += Time.deltaTime;
 							Instantiate(BlockSound, transform.position, Quaternion.identity);
@@ -1174,7 +1170,7 @@ public class PlayerControl : MonoBehaviour {
 						else
 						{
 							life -= 11;
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Damage;
 							damageCount += Time.deltaTime;
 							Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
@@ -1186,7 +1182,7 @@ public class PlayerControl : MonoBehaviour {
                     {
                         anim.SetTrigger("Danno");
                         life -= 11;
-                        levelController.GetComponent<ControlNivel>().DamageContadorReset();
+                        levelController.SendMessage("DamageContadorReset");
                         Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
                         GetComponent<AudioSource>().clip = HurtSound[Random.Range(0, HurtSound.Length)];
                         GetComponent<AudioSource>().Play();
@@ -1200,7 +1196,7 @@ public class PlayerControl : MonoBehaviour {
 						if(energy > 0)
 						{
 							DecreaseEnergy();
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Blocking;
 							damageCount += Time.deltaTime;
 							Instantiate(BlockSound, transform.position, Quaternion.identity);
@@ -1208,7 +1204,7 @@ public class PlayerControl : MonoBehaviour {
 						else
 						{
 							life -= 2;
-							levelController.GetComponent<ControlNivel>().DamageContadorReset();
+							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Damage;
 							damageCount += Time.deltaTime;
 							Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
@@ -1220,7 +1216,7 @@ public class PlayerControl : MonoBehaviour {
                     {
                         anim.SetTrigger("Danno");
                         life -= 5;
-                        levelController.GetComponent<ControlNivel>().DamageContadorReset();
+                        levelController.SendMessage("DamageContadorReset");
                         Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
                         GetComponent<AudioSource>().clip = HurtSound[Random.Range(0, HurtSound.Length)];
                         GetComponent<AudioSource>().Play();
@@ -1237,7 +1233,7 @@ public class PlayerControl : MonoBehaviour {
 					if(energy > 0)
 					{
 						DecreaseEnergy();
-						levelController.GetComponent<ControlNivel>().DamageContadorReset();
+						levelController.SendMessage("DamageContadorReset");
 						gameObject.GetComponent<SpriteRenderer>().material = Blocking;
 						damageCount += Time.deltaTime;
 						Instantiate(BlockSound, transform.position, Quaternion.identity);
@@ -1245,7 +1241,7 @@ public class PlayerControl : MonoBehaviour {
 					else
 					{
 						life -= 12;
-						levelController.GetComponent<ControlNivel>().DamageContadorReset();
+						levelController.SendMessage("DamageContadorReset");
 						gameObject.GetComponent<SpriteRenderer>().material = Damage;
 						damageCount += Time.deltaTime;
 						Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
@@ -1257,7 +1253,7 @@ public class PlayerControl : MonoBehaviour {
                 {
                     anim.SetTrigger("Danno");
                     life -= 12;
-                    levelController.GetComponent<ControlNivel>().DamageContadorReset();
+                    levelController.SendMessage("DamageContadorReset");
                     Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
                     GetComponent<AudioSource>().clip = HurtSound[Random.Range(0, HurtSound.Length)];
                     GetComponent<AudioSource>().Play();
@@ -1271,7 +1267,7 @@ public class PlayerControl : MonoBehaviour {
 					if(energy > 0)
 					{
 						DecreaseEnergy();
-						levelController.GetComponent<ControlNivel>().DamageContadorReset();
+						levelController.SendMessage("DamageContadorReset");
 						gameObject.GetComponent<SpriteRenderer>().material = Blocking;
 						damageCount += Time.deltaTime;
 						Instantiate(BlockSound, transform.position, Quaternion.identity);
@@ -1279,7 +1275,7 @@ public class PlayerControl : MonoBehaviour {
 					else
 					{
 						life -= 6;
-						levelController.GetComponent<ControlNivel>().DamageContadorReset();
+						levelController.SendMessage("DamageContadorReset");
 						gameObject.GetComponent<SpriteRenderer>().material = Damage;
 						damageCount += Time.deltaTime;
 						Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
@@ -1289,7 +1285,7 @@ public class PlayerControl : MonoBehaviour {
                 {
                     anim.SetTrigger("Danno");
                     life -= 6;
-                    levelController.GetComponent<ControlNivel>().DamageContadorReset();
+                    levelController.SendMessage("DamageContadorReset");
                 }
             }
 
@@ -1299,7 +1295,7 @@ public class PlayerControl : MonoBehaviour {
                 life -= 11;
                 falling = true;
                 Guardia = false;
-                levelController.GetComponent<ControlNivel>().DamageContadorReset();
+                levelController.SendMessage("DamageContadorReset");
                 Instantiate(DamageSounds[Random.Range(0, DamageSounds.Length)], this.transform.position, Quaternion.identity);
                 GetComponent<AudioSource>().clip = HurtSound[Random.Range(0, HurtSound.Length)];
                 GetComponent<AudioSource>().Play();
@@ -1311,7 +1307,7 @@ public class PlayerControl : MonoBehaviour {
                 falling = true;
                 Guardia = false;
                 life -= 8;
-                levelController.GetComponent<ControlNivel>().DamageContadorReset();
+                levelController.SendMessage("DamageContadorReset");
                 GetComponent<AudioSource>().clip = HurtSound[Random.Range(0, HurtSound.Length)];
                 GetComponent<AudioSource>().Play();
             }
@@ -1386,7 +1382,7 @@ public class PlayerControl : MonoBehaviour {
         {
             anim.SetTrigger("Super");
             energy = 0;
-            levelController.GetComponent<ControlNivel>().DeactivateSBoton();
+            levelController.SendMessage("DeactivateSBoton");
         }
     }
 
@@ -1397,7 +1393,7 @@ public class PlayerControl : MonoBehaviour {
 
     public void IncreaseCounter()
     {
-        levelController.GetComponent<ControlNivel>().ContadorIncrementar();
+        levelController.SendMessage("ContadorIncrementar");
     }
 
     /// <summary>
@@ -1438,7 +1434,7 @@ public class PlayerControl : MonoBehaviour {
         if (energy > Originalenergy)
         {
             energy = Originalenergy;
-            levelController.GetComponent<ControlNivel>().ActivateSBoton();
+            levelController.SendMessage("ActivateSBoton");
         }
     }
 
@@ -1509,7 +1505,17 @@ public class PlayerControl : MonoBehaviour {
         runSpeed = maxSpeed;
         camera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
         levelController = GameObject.FindGameObjectWithTag("LevelController");
-        limiteSuperiorEscenario = levelController.GetComponent<ControlNivel>().limiteSuperiorEscenario;
-        limiteInferiorEscenario = levelController.GetComponent<ControlNivel>().limiteInferiorEscenario;
+        ControlNivel nivel = levelController.GetComponent<ControlNivel>();
+        ControlNivelSur nivelSur = levelController.GetComponent<ControlNivelSur>();
+        limiteSuperiorEscenario = nivel ? nivel.limiteSuperiorEscenario : nivelSur.limiteSuperiorEscenario;
+        limiteInferiorEscenario = nivel ? nivel.limiteInferiorEscenario : nivelSur.limiteInferiorEscenario;
+    }
+
+    /// <summary>
+    /// Only a street level runs survival; a Sur level has no survival mode.
+    /// </summary>
+    bool Supervivencia()
+    {
+        return levelController.GetComponent<ControlNivel>() && levelController.GetComponent<ControlNivel>().survival;
     }
 }
