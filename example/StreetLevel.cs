@@ -120,7 +120,7 @@ public static class StreetLevel
         item.AddComponent<ItemGenerator>();
         nivel.ContenedorDeItem = new[] { item };
 
-        nivel.prefabjoystick = Joystick(prefabs, gui.GetComponent<Camera>());
+        nivel.prefabjoystick = Joystick<Joystick>(prefabs, gui.GetComponent<Camera>());
         nivel.prefabButtons = Buttons(prefabs, level);
         nivel.BarrasPersonaje = Bars(prefabs);
         nivel.defaulPlayer = Player(character, prefabs);
@@ -226,14 +226,14 @@ public static class StreetLevel
     }
 
     /// <summary>The on-screen stick: DragJoystick moves it on the GUI camera's plane, and Joystick passes its position on.</summary>
-    static GameObject Joystick(Transform prefabs, Camera gui)
+    public static GameObject Joystick<T>(Transform prefabs, Camera gui) where T : Component
     {
         GameObject stick = Scenes.Make("Joystick", prefabs);
         stick.transform.position = Hud + new Vector3(-6, 0, -3);
         stick.transform.rotation = Quaternion.Euler(90, 0, 0);
         stick.AddComponent<BoxCollider2D>().size = new Vector2(2, 2);
         stick.AddComponent<GUITexture>().enabled = false;
-        stick.AddComponent<Joystick>();
+        stick.AddComponent<T>();
         DragJoystick drag = stick.AddComponent<DragJoystick>();
         drag.distanciaMaxima = 1;
         drag.sourceCamera = gui;
@@ -260,7 +260,7 @@ public static class StreetLevel
         return buttons;
     }
 
-    static void StringButton(string name, GameObject parent, GameObject listener, string message, string value)
+    public static void StringButton(string name, GameObject parent, GameObject listener, string message, string value)
     {
         GameObject button = Scenes.Make(name, parent.transform);
         button.AddComponent<BoxCollider2D>();

@@ -151,6 +151,7 @@ public class ControlNivelMoto : MonoBehaviour {
 			// The score adds the running kill count, so kills give 1, 2, 3 and so on; three kills
 			// give 6.
 			LevelScore+=sumar;
+			if(sumar==MaximoEnemigos){GetFinalScore();}
 		}
 		
 		if(HitTime > 0f){
