@@ -72,10 +72,16 @@ public class GameController : MonoBehaviour {
 		personaje = personajeSel;
 	}
 
+	/// <summary>
+	/// The selected character comes in at a level-select entry; a level continued mid-story, such as
+	/// the motorcycle level, brings its own player.
+	/// </summary>
 	public void SelectLevel(int escena){
 		Guardar ("Historia" + personaje, 1);
 		RecordLevel (escena);
-		SpawnPlayer ();
+		if (System.Array.IndexOf (Inicios (personaje), escena) >= 0) {
+			SpawnPlayer ();
+		}
 		SceneManager.LoadScene (escena);
 	}
 

@@ -48,6 +48,26 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void ContinuingIntoTheMotorcycleLevelRidesTheBike()
+    {
+        Total.SetPlayerSelc(1);
+        Total.SelectLevel(Scenes.CharlieStart);
+        Engine.Step();
+        Total.ChangeLevel();
+        Engine.Step();
+        Total.ReturnMainMenu();
+        Engine.Step();
+
+        Scenes.Press("TapToStart");
+        Scenes.Press("Play");
+        Scenes.Press("PickCharlie");
+        Scenes.Press("Continue");
+        Engine.Step();
+        Assert.Equal(Scenes.CharlieStart + 1, ActiveScene);
+        Assert.NotNull(Player.GetComponent<PlayerMotorcycleControl>());
+    }
+
+    [Fact]
     public void LevelSelectEntriesOpenFromProgress()
     {
         Total.SetPlayerSelc(1);
