@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -36,8 +35,9 @@ public static class StreetLevel
     public static readonly Clip[] EnemyClips =
     {
         new Clip { when = "Death", hold = true, state = "Death", length = 0.6f, events = new[] { "iniciarMuerte" }, then = null },
+        new Clip { when = "Jump", hold = true, from = new[] { "standing", "Walk", "Run", "Danno" }, state = "Jump" },
         new Clip { when = "Throw", hold = true, state = "Throw" },
-        new Clip { when = "Fall", state = "Fall", then = null },
+        new Clip { when = "Fall", state = "Fall", length = 0.1f, events = new[] { "FallDustCreate" }, then = null },
         new Clip { when = "Get Up", from = new[] { "Fall" }, state = "GetUp", length = 0.5f },
         new Clip { when = "Danno", from = new[] { "standing", "Walk", "Punch", "Kick", "Danno" }, state = "Danno", length = 0.3f },
         new Clip { when = "Punch", from = new[] { "standing", "Walk" }, state = "Punch", length = 0.5f, hitbox = "Punch" },
@@ -107,12 +107,7 @@ public static class StreetLevel
         GameObject dust = Scenes.Make("Dust", prefabs);
         GameObject sound = Scenes.Make("Sound", prefabs);
         sound.AddComponent<AudioSource>();
-        nivel.Enemigos = new[] { Orange(prefabs, coin, dust, sound) };
-        if (survival)
-        {
-            // Survival draws blocks of three from fifteen kinds.
-            nivel.Enemigos = Enumerable.Repeat(nivel.Enemigos[0], 15).ToArray();
-        }
+        nivel.Enemigos = survival ? StreetEnemies.Prefabs(prefabs, coin, dust, sound) : new[] { Orange(prefabs, coin, dust, sound) };
         nivel.NumDeEnemigos = new int[nivel.Enemigos.Length];
         GameObject item = Scenes.Make("ItemBox", prefabs, "ItemGen");
         item.AddComponent<SpriteRenderer>();
@@ -189,7 +184,7 @@ public static class StreetLevel
     }
 
     /// <summary>The orange gang member, enemy kind 0.</summary>
-    static GameObject Orange(Transform prefabs, GameObject coin, GameObject dust, GameObject sound)
+    public static GameObject Orange(Transform prefabs, GameObject coin, GameObject dust, GameObject sound)
     {
         GameObject enemy = Enemy("Orange", prefabs, "EnemyPunch", "EnemyKick", coin, dust, sound);
         enemy.GetComponent<ControladorEnemigo>().numeroEnemigo = 0;
@@ -216,8 +211,8 @@ public static class StreetLevel
         foreach ((string child, string tag) in new[] { ("Punch", punchTag), ("Kick", kickTag) })
         {
             BoxCollider2D hit = Scenes.Make(child, enemy.transform, tag).AddComponent<BoxCollider2D>();
-            hit.offset = new Vector2(0.9f, 1.2f);
-            hit.size = new Vector2(0.8f, 0.4f);
+            hit.offset = new Vector2(1.2f, 1.2f);
+            hit.size = new Vector2(1.2f, 0.4f);
         }
         GameObject shadow = Scenes.Make("Shadow", enemy.transform);
         shadow.AddComponent<SpriteRenderer>();

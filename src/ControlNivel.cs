@@ -643,6 +643,7 @@ public class ControlNivel : MonoBehaviour {
 	public void MuerteEnemigo(int NumeroEnemigo, int EnemigoEnArreglo, int NumeroEnEscenario){
 		switch(NumeroEnemigo){
 		case 0://Orange
+		case 3://Zombie Orange
 			// For types that keep two flanking enemies in slots 0 and 1, the row is compacted when
 			// more than two are alive. With two or fewer, only the count drops.
 			if(NumDeEnemigos[EnemigoEnArreglo]>2){
@@ -702,10 +703,6 @@ public class ControlNivel : MonoBehaviour {
 			numEnemigosDestruidos++;
 			break;
 			case 2://Molotov
-			NumDeEnemigos[EnemigoEnArreglo] -= 1;
-			numEnemigosDestruidos++;
-			break;
-			case 3://Zombie Orange
 			NumDeEnemigos[EnemigoEnArreglo] -= 1;
 			numEnemigosDestruidos++;
 			break;

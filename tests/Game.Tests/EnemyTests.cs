@@ -1,0 +1,156 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class EnemyTests : GameTest
+{
+    static PlayerControl Control => Player.GetComponent<PlayerControl>();
+
+    /// <summary>Alexia's street level with the given kind as its only enemy, until a wave of count has spawned.</summary>
+    static void Wave(int kind, int count)
+    {
+        Total.SetPlayerSelc(0);
+        Total.SelectLevel(Scenes.AlexiaStart);
+        ControladorEnemigo orange = Level.Enemigos[0].GetComponent<ControladorEnemigo>();
+        Level.Enemigos = new[] { StreetEnemies.Prefabs(Scenes.PrefabHolder(), orange.Monedas[0], orange.FallDust, orange.FallSound)[kind] };
+        Level.numMinEnemigos = Level.numMaxEnemigos = count;
+        for (int i = 0; i < 1000 && Level.GetMododeJuego() != 2; i++)
+        {
+            Engine.Step();
+        }
+    }
+
+    static Collider2D Fist()
+    {
+        BoxCollider2D fist = new GameObject("Fist") { tag = "Punch" }.AddComponent<BoxCollider2D>();
+        fist.enabled = false;
+        return fist;
+    }
+
+    [Theory]
+    [InlineData(0, 5f)]
+    [InlineData(1, 2f)]
+    [InlineData(2, 2f)]
+    [InlineData(3, 6f)]
+    [InlineData(4, 6f)]
+    [InlineData(5, 6f)]
+    [InlineData(6, 3f)]
+    [InlineData(7, 3f)]
+    [InlineData(8, 3f)]
+    [InlineData(9, 11f)]
+    [InlineData(10, 11f)]
+    [InlineData(11, 11f)]
+    [InlineData(12, 8f)]
+    [InlineData(13, 8f)]
+    [InlineData(14, 8f)]
+    public void EachKindComesInHitsThePlayerByItsTagAndDiesReported(int kind, float loss)
+    {
+        Wave(kind, 1);
+        GameObject enemy = Enemies.Single();
+        Assert.Equal(kind, enemy.GetComponent<ControladorEnemigo>().numeroEnemigo);
+        float life = Control.life;
+        for (int i = 0; i < 1000 && Control.life == life; i++)
+        {
+            Engine.Step();
+        }
+        Assert.Equal(life - loss, Control.life);
+
+        enemy.GetComponent<ControladorEnemigo>().vida = 9;
+        Engine.Run(0.5f);
+        Punch(enemy);
+        Engine.Run(2f);
+        Assert.True(enemy == null);
+        Assert.Equal(1, Level.ReturnMaximoMuertes());
+    }
+
+    [Fact]
+    public void SurvivalListsTheFifteenKindsAndDrawsAWaveFromOneBlockOfThree()
+    {
+        Play(Scenes.Survival, 0);
+        Assert.Equal(Enumerable.Range(0, 15), Level.Enemigos.Select(e => e.GetComponent<ControladorEnemigo>().numeroEnemigo));
+        Engine.Run(6f);
+        Assert.Single(Enemies.Select(e => e.GetComponent<ControladorEnemigo>().numeroEnemigo / 3).Distinct());
+    }
+
+    [Theory]
+    [InlineData(2, typeof(Pandillero_Molotov_IA), 8f)]
+    [InlineData(8, typeof(Ninja_Red_IA), 6f)]
+    [InlineData(13, typeof(Soldier_Gun_IA), 6f)]
+    public void ThrowersHitThePlayerFromAfar(int kind, Type ai, float loss)
+    {
+        Wave(kind, 1);
+        GameObject enemy = Enemies.Single();
+        ((dynamic)enemy.GetComponent(ai)).comportamiento = 0;
+        float life = Control.life;
+        for (int i = 0; i < 300 && Control.life == life; i++)
+        {
+            Engine.Step();
+        }
+        Assert.Equal(life - loss, Control.life);
+        Assert.True(Mathf.Abs(enemy.transform.position.x - Player.transform.position.x) > 5);
+    }
+
+    [Theory]
+    [InlineData(0)]
+    [InlineData(1)]
+    public void AFlankingZombieDeathMovesTheNextOneIntoThePair(int slot)
+    {
+        Wave(3, 3);
+        ControladorEnemigo[] row = Enemies.Select(e => e.GetComponent<ControladorEnemigo>()).OrderBy(c => c.NumeroEnEscenario).ToArray();
+        row[slot].vida = 0;
+        Engine.Run(2f);
+        Assert.Equal(new[] { 0, 1 }, new[] { row[1 - slot].NumeroEnEscenario, row[2].NumeroEnEscenario });
+        EnemigosIA next = row[2].GetComponent<EnemigosIA>();
+        Assert.Equal(0, next.comportamiento);
+        Assert.Equal(3 - row[1 - slot].GetComponent<EnemigosIA>().direccion, next.direccion);
+    }
+
+    [Theory]
+    [InlineData(0, 50f)]
+    [InlineData(2, 200f)]
+    public void DifficultyHalvesOrDoublesEnemyLife(int difficulty, float life)
+    {
+        Total.Dificultad = difficulty;
+        Wave(0, 1);
+        Engine.Step();
+        Assert.Equal(life, Enemies.Single().GetComponent<ControladorEnemigo>().vida);
+    }
+
+    [Theory]
+    [InlineData(0.2f, 91f)]
+    [InlineData(0.3f, 100f)]
+    public void AGroundedEnemyIsHitOnlyNearThePlayersGround(float depth, float life)
+    {
+        Wave(0, 1);
+        Engine.Step();
+        GameObject enemy = Enemies.Single();
+        enemy.transform.position = Player.transform.position + new Vector3(1.5f, depth, 0);
+        enemy.SendMessage("OnTriggerEnter2D", Fist());
+        Engine.Step();
+        Assert.Equal(life, enemy.GetComponent<ControladorEnemigo>().vida);
+    }
+
+    [Fact]
+    public void AnAirborneHitFreezesTheEnemyAndThePlayerForAMoment()
+    {
+        Wave(0, 1);
+        Engine.Step();
+        GameObject enemy = Enemies.Single();
+        enemy.transform.position = Player.transform.position + new Vector3(1.5f, 0, 0);
+        Animator player = Player.GetComponent<Animator>();
+        player.Play("Uper", 0);
+        enemy.SendMessage("OnTriggerEnter2D", Fist());
+        Engine.Run(0.1f);
+        player.Play("standing", 0);
+        enemy.SendMessage("OnTriggerEnter2D", Fist());
+        Engine.Step();
+        Assert.True(Control.StopMovement);
+        Vector3 at = enemy.transform.position;
+        Engine.Run(0.15f);
+        Assert.Equal(at, enemy.transform.position);
+        Engine.Run(0.1f);
+        Assert.False(Control.StopMovement);
+        Assert.NotEqual(at, enemy.transform.position);
+    }
+}
