@@ -645,8 +645,8 @@ public class ControlNivel : MonoBehaviour {
 		case 0://Orange
 		case 3://Zombie Orange
 			// For types that keep two flanking enemies in slots 0 and 1, the row is compacted when
-			// more than two are alive. With two or fewer, only the count drops.
-			if(NumDeEnemigos[EnemigoEnArreglo]>2){
+			// more than one is alive, so no dead enemy stays in slot 0. With one, only the count drops.
+			if(NumDeEnemigos[EnemigoEnArreglo]>1){
 
 				if(NumeroEnEscenario<2){
 					// If slot 0 died, everything shifts down one. The enemy moved into slot 1 is
@@ -727,7 +727,7 @@ public class ControlNivel : MonoBehaviour {
 			numEnemigosDestruidos++;
 			break;	
 		case 9://Suit Purple
-			if(NumDeEnemigos[EnemigoEnArreglo]>2){
+			if(NumDeEnemigos[EnemigoEnArreglo]>1){
 			
 				if(NumeroEnEscenario<2){
 					if(NumeroEnEscenario==0){
@@ -786,7 +786,7 @@ public class ControlNivel : MonoBehaviour {
 			numEnemigosDestruidos++;
 			break;	
 		case 14://Soldier Knife
-			if(NumDeEnemigos[EnemigoEnArreglo]>2){
+			if(NumDeEnemigos[EnemigoEnArreglo]>1){
 			
 				if(NumeroEnEscenario<2){
 					if(NumeroEnEscenario==0){

@@ -560,9 +560,9 @@ public class ControlNivelSur : MonoBehaviour
         {
             case 0:
             case 3:
-                // Only types 0, 3, 9 and 14 keep their row compacted. With two or fewer alive the row
-                // is not shifted, and the count drop alone frees the last slot.
-                if (NumDeEnemigos[EnemigoEnArreglo] > 2)
+                // Only types 0, 3, 9 and 14 keep their row compacted. With one alive the row is not
+                // shifted, and the count drop alone frees its slot.
+                if (NumDeEnemigos[EnemigoEnArreglo] > 1)
                 {
                     // Slots 0 and 1 hold the pair that flanks the player with behaviour 0. Losing
                     // one of them promotes the next enemy into slot 1.
@@ -651,7 +651,7 @@ public class ControlNivelSur : MonoBehaviour
                 break;
             case 9:
                 // Same compaction as type 0, using the Suit_Purple_IA component.
-                if (NumDeEnemigos[EnemigoEnArreglo] > 2)
+                if (NumDeEnemigos[EnemigoEnArreglo] > 1)
                 {
                     if (NumeroEnEscenario < 2)
                     {
@@ -714,7 +714,7 @@ public class ControlNivelSur : MonoBehaviour
                 break;
             case 14:
                 // Same compaction as type 0, using the Soldier_Knife_IA component.
-                if (NumDeEnemigos[EnemigoEnArreglo] > 2)
+                if (NumDeEnemigos[EnemigoEnArreglo] > 1)
                 {
                     if (NumeroEnEscenario < 2)
                     {

@@ -7,15 +7,15 @@ public class EnemyTests : GameTest
 {
     static PlayerControl Control => Player.GetComponent<PlayerControl>();
 
-    /// <summary>Alexia's street level with the given kind as its only enemy, until a wave of count has spawned.</summary>
-    static void Wave(int kind, int count)
+    /// <summary>Alexia's street level with the given kind as its only enemy, until a wave of count has spawned (or the first of them).</summary>
+    static void Wave(int kind, int count, int first = 0)
     {
         Total.SetPlayerSelc(0);
         Total.SelectLevel(Scenes.AlexiaStart);
         ControladorEnemigo orange = Level.Enemigos[0].GetComponent<ControladorEnemigo>();
         Level.Enemigos = new[] { StreetEnemies.Prefabs(Scenes.PrefabHolder(), orange.Monedas[0], orange.FallDust, orange.FallSound)[kind] };
         Level.numMinEnemigos = Level.numMaxEnemigos = count;
-        for (int i = 0; i < 1000 && Level.GetMododeJuego() != 2; i++)
+        for (int i = 0; i < 1000 && Level.GetMododeJuego() != 2 && (first == 0 || Enemies.Length < first); i++)
         {
             Engine.Step();
         }
@@ -104,6 +104,18 @@ public class EnemyTests : GameTest
         EnemigosIA next = row[2].GetComponent<EnemigosIA>();
         Assert.Equal(0, next.comportamiento);
         Assert.Equal(3 - row[1 - slot].GetComponent<EnemigosIA>().direccion, next.direccion);
+    }
+
+    [Fact]
+    public void WithTwoAliveASlotZeroDeathLeavesNoDeadEnemyForTheNextSpawn()
+    {
+        Wave(3, 3, 2);
+        ControladorEnemigo[] row = Enemies.Select(e => e.GetComponent<ControladorEnemigo>()).OrderBy(c => c.NumeroEnEscenario).ToArray();
+        Level.MuerteEnemigo(3, 0, 0);
+        UnityEngine.Object.Destroy(row[0].gameObject);
+        Engine.Run(2f);
+        ControladorEnemigo third = Enemies.Select(e => e.GetComponent<ControladorEnemigo>()).Single(c => c != row[1]);
+        Assert.Equal(new[] { 0, 1 }, new[] { row[1].NumeroEnEscenario, third.NumeroEnEscenario });
     }
 
     [Theory]
