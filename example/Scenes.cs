@@ -54,6 +54,10 @@ public static class Scenes
             // Charlie's story opens with the intro taunt.
             StreetLevel.Build(character, 0, character == 1, false);
         }
+        else if (step >= 3)
+        {
+            BossLevels.Build(character, step);
+        }
         else
         {
             Debug.Log("Scene " + index + " loaded (no builder for it yet)");

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class TwinsControl : MonoBehaviour
 {
-    public float esperaEntreAtaques = 2f;
+    private float esperaEntreAtaques = 2f;
 
     private RougeControl[] gemelos = new RougeControl[2];
     private bool[] muerto = new bool[2];
