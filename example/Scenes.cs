@@ -58,6 +58,10 @@ public static class Scenes
         {
             MotoLevel.Build();
         }
+        else if (step >= 3)
+        {
+            BossLevels.Build(character, step);
+        }
         else
         {
             Debug.Log("Scene " + index + " loaded (no builder for it yet)");
