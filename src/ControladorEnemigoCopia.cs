@@ -85,6 +85,7 @@ public class ControladorEnemigoCopia : MonoBehaviour
 
 		} else {
 			ground = this.transform.position.y;
+			jumpEnd = false;
 		}
 		if (jumpEnd) {
 			if (ground + 0.2 >= this.transform.position.y) {

@@ -67,6 +67,12 @@ public class DragJoystick : MonoBehaviour
   {
     if (dragging)
     {
+      dragging = FingerRay();
+      PlanoDesplazamiento.Raycast(dragRay, out hitDistance);
+      posicionDelta = dragging ? dragRay.GetPoint(hitDistance) + clickOffSet - posicionOriginal : Vector3.zero;
+      if (posicionDelta.magnitude > distanciaMaxima)
+        posicionDelta = posicionDelta.normalized * distanciaMaxima;
+      currTarget.position = posicionOriginal + posicionDelta;
     }
     if (Network.isClient && numeroControlador == 2)
     {
@@ -95,6 +101,7 @@ public class DragJoystick : MonoBehaviour
       dragging = true;
       touchDrag = true;
       fingerID = p_fingerID;
+      FingerRay();
       Physics.Raycast(dragRay, out draggingRayInfo);
       currTarget = draggingRayInfo.transform;
       PlanoDesplazamiento = new Plane(sourceCamera.transform.forward, currTarget.position);
@@ -103,5 +110,20 @@ public class DragJoystick : MonoBehaviour
       clickOffSet = currTarget.position - dragRay.GetPoint(hitDistance);
       
     }
+  }
+
+  // Aims dragRay through the finger's touch; false once that finger has lifted.
+  bool FingerRay()
+  {
+    for (int i = 0; i < Input.touchCount; i++)
+    {
+      Touch touch = Input.GetTouch(i);
+      if (touch.fingerId == fingerID && touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
+      {
+        dragRay = sourceCamera.ScreenPointToRay(touch.position);
+        return true;
+      }
+    }
+    return false;
   }
 }

@@ -274,18 +274,29 @@ public class StreetLevelTests : GameTest
     }
 
     [Fact]
-    public void TheOnScreenStickMovesThePlayer()
+    public void AFingerDraggedOnTheStickMovesThePlayer()
     {
         Play(Scenes.AlexiaStart, 0);
         Engine.Step();
         GameObject stick = GameObject.Find("Joystick(Clone)");
-        stick.transform.position += new Vector3(0.5f, 0, 0);
+        Camera gui = GameObject.FindGameObjectWithTag("GUICamera").GetComponent<Camera>();
+        Vector3 rest = stick.transform.position;
+        Touch Finger(float x) => new Touch { fingerId = 4, position = gui.WorldToScreenPoint(rest + new Vector3(x, 0, 0)) };
+        Input.SetTouches(Finger(0.2f));
+        stick.SendMessage("OnTouchDown", 4);
+        Input.SetTouches(Finger(0.7f));
         Engine.Run(1f);
         Assert.Equal(0.5f, stick.GetComponent<Joystick>().movimiento.x, 3);
         Assert.InRange(Player.transform.position.x, 3.5f, 4.5f);
 
-        stick.transform.position += new Vector3(0.5f, 0, 0);
+        Input.SetTouches(Finger(3));
         Engine.Run(0.5f);
+        Assert.Equal(rest.x + 1, stick.transform.position.x, 3);
         Assert.Equal("Run", Player.GetComponent<Animator>().CurrentState(0));
+
+        Input.SetTouches();
+        Engine.Step();
+        Assert.Equal(rest, stick.transform.position);
+        Assert.Equal(Vector2.zero, stick.GetComponent<Joystick>().movimiento);
     }
 }
