@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The boss levels, story steps 3 to 6: a street level in boss mode (ControlNivel shows its Boss at
+/// The boss levels, story steps 2 to 5: a street level in boss mode (ControlNivel shows its Boss at
 /// start and holds the camera around it) with Spike, Mark, Coatl, or the two Rouge twins and the
 /// TwinsControl that leads them. Each boss's controller is played from the states, triggers, bools
 /// and animation events its script uses; its attack colliders carry the tags PlayerControl takes
@@ -70,15 +70,15 @@ public static class BossLevels
         new Clip { when = "WalkB", hold = true, from = new[] { "standing" }, state = "WalkB" },
     };
 
-    /// <summary>Builds the boss level of the story step (3 Spike, 4 Mark, 5 Coatl, 6 the twins) for the character.</summary>
+    /// <summary>Builds the boss level of the story step (2 Spike, 3 Mark, 4 Coatl, 5 the twins) for the character.</summary>
     public static void Build(int character, int step)
     {
-        // Steps 3 to 5 report to their own leaderboard; the twins end the story, the finishing
-        // achievement of each character (17 Alexia, 18 Charlie).
-        ControlNivel nivel = StreetLevel.Build(character, step < 6 ? step : 17 + character, false, false);
+        // Spike, Mark and Coatl (levels 3 to 5) report to their own leaderboard; the twins bring the
+        // finishing achievement of each character (17 Alexia, 18 Charlie).
+        ControlNivel nivel = StreetLevel.Build(character, step < 5 ? step + 1 : 17 + character, false, false);
         Transform prefabs = Scenes.PrefabHolder();
         nivel.ActivarModoJefePrueba = true;
-        nivel.Boss = step == 3 ? Spike(nivel) : step == 4 ? Mark(nivel, prefabs) : step == 5 ? Coatl(nivel, prefabs) : Twins(prefabs);
+        nivel.Boss = step == 2 ? Spike(nivel) : step == 3 ? Mark(nivel, prefabs) : step == 4 ? Coatl(nivel, prefabs) : Twins(prefabs);
         nivel.Boss.SetActive(false);
     }
 

@@ -7,8 +7,9 @@ using UnityEngine;
 /// </summary>
 public static class MenuScene
 {
-    public static readonly int[] IniciosAlexia = { Scenes.AlexiaStart, Scenes.AlexiaStart + 3, Scenes.AlexiaStart + 4, Scenes.AlexiaStart + 5, Scenes.AlexiaStart + 6 };
-    public static readonly int[] IniciosCharlie = { Scenes.CharlieStart, Scenes.CharlieStart + 3, Scenes.CharlieStart + 4, Scenes.CharlieStart + 5, Scenes.CharlieStart + 6 };
+    /// <summary>The level select opens the street level and the four boss levels of each story.</summary>
+    public static readonly int[] IniciosAlexia = { Scenes.AlexiaStart, Scenes.AlexiaStart + 2, Scenes.AlexiaStart + 3, Scenes.AlexiaStart + 4, Scenes.AlexiaStart + 5 };
+    public static readonly int[] IniciosCharlie = { Scenes.CharlieStart, Scenes.CharlieStart + 2, Scenes.CharlieStart + 3, Scenes.CharlieStart + 4, Scenes.CharlieStart + 5 };
 
     public static void Build()
     {
@@ -20,7 +21,7 @@ public static class MenuScene
         game.MenuMuerte = DeathMenu(prefabs);
         game.IniciosAlexia = IniciosAlexia;
         game.IniciosCharlie = IniciosCharlie;
-        game.UltimoNivel = new[] { IniciosAlexia[4], IniciosCharlie[4] };
+        game.UltimoNivel = new[] { Scenes.AlexiaStart + 6, Scenes.CharlieStart + 6 };
         game.NivelSupervivencia = Scenes.Survival;
 
         GameObject menuObject = Scenes.Make("MenuControl");

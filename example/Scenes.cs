@@ -11,7 +11,7 @@ using UnityEngine.UI;
 public static class Scenes
 {
     public const int Menu = 0;
-    /// <summary>Each character's story: a street level, the motorcycle level, a Sur level and four boss levels.</summary>
+    /// <summary>Each character's story: a street level, the motorcycle level, four boss levels and a Sur level.</summary>
     public const int CharlieStart = 1;
     public const int AlexiaStart = 8;
     public const int Survival = 15;
@@ -58,13 +58,13 @@ public static class Scenes
         {
             MotoLevel.Build();
         }
-        else if (step >= 3)
+        else if (step < 6)
         {
             BossLevels.Build(character, step);
         }
         else
         {
-            Debug.Log("Scene " + index + " loaded (no builder for it yet)");
+            SurLevel.Build(character);
         }
     }
 

@@ -48,6 +48,24 @@ public static class StreetLevel
     /// <summary>Builds the level for the character (0 Alexia, 1 Charlie); its objects are returned for the caller to set up further.</summary>
     public static ControlNivel Build(int character, int id, bool intro, bool survival)
     {
+        GameObject level = Scenes.Make("Level", null, "LevelController");
+        ControlNivel nivel = level.AddComponent<ControlNivel>();
+        level.AddComponent<EndLevelScript>().enabled = false;
+        nivel.survival = survival;
+        Fill(nivel, character, id, intro, survival);
+        Scenes.Label("Score", nivel.Hit.transform.parent).gameObject.AddComponent<GetCurrentScore>();
+        Scenes.Label("BestScore", nivel.Hit.transform.parent).gameObject.AddComponent<GetLevelScore>();
+        return nivel;
+    }
+
+    /// <summary>
+    /// The scene around a street level's controller, ControlNivel or ControlNivelSur (their fields have
+    /// the same names): cameras, tiles, spawners, enemies (the orange gang, or all fifteen kinds in
+    /// blocks of three), item box, controls, bars, player, combo HUD and pause menu.
+    /// </summary>
+    public static void Fill(dynamic nivel, int character, int id, bool intro, bool allKinds)
+    {
+        GameObject level = ((Component)nivel).gameObject;
         Transform prefabs = Scenes.PrefabHolder();
 
         GameObject camera = Scenes.Make("Main Camera", null, "MainCamera");
@@ -59,13 +77,9 @@ public static class StreetLevel
         gui.transform.rotation = Quaternion.Euler(90, 0, 0);
         gui.AddComponent<Camera>();
 
-        GameObject level = Scenes.Make("Level", null, "LevelController");
         level.AddComponent<AudioSource>().clip = new AudioClip();
-        ControlNivel nivel = level.AddComponent<ControlNivel>();
-        level.AddComponent<EndLevelScript>().enabled = false;
         nivel.IdDeEscenario = id;
         nivel.esinicial = intro;
-        nivel.survival = survival;
         if (intro)
         {
             level.AddComponent<StartGame>().Taunt1 = true;
@@ -79,36 +93,41 @@ public static class StreetLevel
         nivel.Foregrounddistance = 10;
         nivel.LimiteHorizontallJefe = 8;
         nivel.FGObjects = new GameObject[0];
-        nivel.BaseForegrounds = Scenes.Make("Tile", prefabs);
-        nivel.BaseForegrounds.AddComponent<SpriteRenderer>();
-        nivel.Foregrounds = new GameObject[4];
+        GameObject tile = Scenes.Make("Tile", prefabs);
+        tile.AddComponent<SpriteRenderer>();
+        nivel.BaseForegrounds = tile;
+        GameObject[] tiles = new GameObject[4];
         for (int i = 0; i < 4; i++)
         {
-            nivel.Foregrounds[i] = Scenes.Make("Tile", level.transform);
-            nivel.Foregrounds[i].transform.position = new Vector3(-10 + 10 * i, -2, 0);
-            nivel.Foregrounds[i].AddComponent<SpriteRenderer>();
+            tiles[i] = Scenes.Make("Tile", level.transform);
+            tiles[i].transform.position = new Vector3(-10 + 10 * i, -2, 0);
+            tiles[i].AddComponent<SpriteRenderer>();
         }
+        nivel.Foregrounds = tiles;
         nivel.Backgroundsfather = Scenes.Make("Backgrounds", level.transform);
-        nivel.puntoDeOrigen = Scenes.Make("Origin", level.transform);
-        nivel.puntoDeOrigen.transform.position = new Vector3(2, -2, 0);
+        GameObject origin = Scenes.Make("Origin", level.transform);
+        origin.transform.position = new Vector3(2, -2, 0);
+        nivel.puntoDeOrigen = origin;
 
         GameObject spawners = Scenes.Make("Spawners", level.transform);
         spawners.AddComponent<SpawnerController>();
-        nivel.EnemySpawner = new GameObject[3];
+        GameObject[] spawner = new GameObject[3];
         float[,] spots = { { -11, -1.5f }, { 11, -2.5f }, { 11, -1.5f } };
         for (int i = 0; i < 3; i++)
         {
-            nivel.EnemySpawner[i] = Scenes.Make("Spawner" + i, spawners.transform);
-            nivel.EnemySpawner[i].transform.localPosition = new Vector3(spots[i, 0], spots[i, 1], 0);
+            spawner[i] = Scenes.Make("Spawner" + i, spawners.transform);
+            spawner[i].transform.localPosition = new Vector3(spots[i, 0], spots[i, 1], 0);
         }
+        nivel.EnemySpawner = spawner;
 
         GameObject coin = Scenes.Make("Coin", prefabs);
         coin.AddComponent<SpriteRenderer>();
         GameObject dust = Scenes.Make("Dust", prefabs);
         GameObject sound = Scenes.Make("Sound", prefabs);
         sound.AddComponent<AudioSource>();
-        nivel.Enemigos = survival ? StreetEnemies.Prefabs(prefabs, coin, dust, sound) : new[] { Orange(prefabs, coin, dust, sound) };
-        nivel.NumDeEnemigos = new int[nivel.Enemigos.Length];
+        GameObject[] enemigos = allKinds ? StreetEnemies.Prefabs(prefabs, coin, dust, sound) : new[] { Orange(prefabs, coin, dust, sound) };
+        nivel.Enemigos = enemigos;
+        nivel.NumDeEnemigos = new int[enemigos.Length];
         GameObject item = Scenes.Make("ItemBox", prefabs, "ItemGen");
         item.AddComponent<SpriteRenderer>();
         item.AddComponent<BoxCollider2D>().offset = new Vector2(0, 0.5f);
@@ -118,23 +137,24 @@ public static class StreetLevel
         nivel.prefabjoystick = Joystick<Joystick>(prefabs, gui.GetComponent<Camera>());
         nivel.prefabButtons = Buttons(prefabs, level);
         nivel.BarrasPersonaje = Bars(prefabs);
-        nivel.defaulPlayer = Player(character, prefabs);
+        nivel.defaulPlayer = Player(character, prefabs, nivel is ControlNivelSur);
 
         Transform hud = Scenes.Make("Hud", level.transform).transform;
         hud.position = Hud;
-        nivel.Hit = Scenes.Label("Hit", hud, "HIT");
-        nivel.Hit.gameObject.AddComponent<Animator>();
+        Text hit = Scenes.Label("Hit", hud, "HIT");
+        hit.gameObject.AddComponent<Animator>();
+        nivel.Hit = hit;
         nivel.NumberC = Scenes.Label("ComboCount", hud);
         nivel.Splat = Scenes.Make("Splat", hud).AddComponent<Image>();
-        nivel.PausaMenu = Scenes.Make("PausaMenu", hud);
-        Scenes.Button("Resume", nivel.PausaMenu.transform, level, "Pausando");
-        Scenes.Button("PauseToMenu", nivel.PausaMenu.transform, level, "RegresarMenuPrincipal");
-        nivel.PausaMenu.SetActive(false);
-        return nivel;
+        GameObject pausa = Scenes.Make("PausaMenu", hud);
+        Scenes.Button("Resume", pausa.transform, level, "Pausando");
+        Scenes.Button("PauseToMenu", pausa.transform, level, "RegresarMenuPrincipal");
+        pausa.SetActive(false);
+        nivel.PausaMenu = pausa;
     }
 
     /// <summary>The player of a character, as GameController and the levels spawn it.</summary>
-    public static GameObject Player(int character, Transform prefabs)
+    public static GameObject Player(int character, Transform prefabs, bool sur = false)
     {
         GameObject player = Scenes.Make(character == 0 ? "Alexia" : "Charlie", prefabs, "Player");
         player.AddComponent<Animator>();
@@ -143,7 +163,7 @@ public static class StreetLevel
         BoxCollider2D body = player.AddComponent<BoxCollider2D>();
         body.offset = new Vector2(0, 1);
         body.size = new Vector2(1, 2);
-        PlayerControl control = player.AddComponent<PlayerControl>();
+        PlayerControl control = sur ? player.AddComponent<PlayerControlSur>() : player.AddComponent<PlayerControl>();
         control.indicePersonaje = character;
         control.numPlayer = character;
         control.runSpeed = control.maxSpeed;

@@ -49,7 +49,7 @@ public class BossTests : GameTest
     [Fact]
     public void SpikeFallsAtHalfLifeAndHisDeathEndsTheLevel()
     {
-        Play(Scenes.CharlieStart + 3, 1);
+        Play(Scenes.CharlieStart + 2, 1);
         Engine.Run(1f);
         SpikeControl spike = Level.Boss.GetComponent<SpikeControl>();
         Punch(spike.gameObject);
@@ -61,22 +61,22 @@ public class BossTests : GameTest
         Engine.Run(4.5f);
         Assert.Equal(0, spike.estadoSpike);
         Punch(spike.gameObject);
-        ReportedOnceThenLoads(3, Scenes.CharlieStart + 4);
+        ReportedOnceThenLoads(3, Scenes.CharlieStart + 3);
     }
 
     [Fact]
     public void MarksBarDropsTenAHitAndHisDeathEndsTheLevel()
     {
-        GameObject mark = Load(Scenes.CharlieStart + 4, 1);
+        GameObject mark = Load(Scenes.CharlieStart + 3, 1);
         mark.GetComponent<MarkControl>().OriginalLife = 20;
         Engine.Run(1f);
-        ThreeHitsEndIt(mark, 4, Scenes.CharlieStart + 5);
+        ThreeHitsEndIt(mark, 4, Scenes.CharlieStart + 4);
     }
 
     [Fact]
     public void CoatlIsHurtOnlyOnceHisWaveIsGoneAndHisDeathEndsTheLevel()
     {
-        GameObject coatl = Load(Scenes.AlexiaStart + 5, 0);
+        GameObject coatl = Load(Scenes.AlexiaStart + 4, 0);
         coatl.GetComponent<CoatlControl>().OriginalLife = 20;
         Engine.Run(1f);
         Punch(coatl);
@@ -91,13 +91,13 @@ public class BossTests : GameTest
         }
         Engine.Run(3f);
         Assert.Equal(0, Level.GetMododeJuego());
-        ThreeHitsEndIt(coatl, 5, Scenes.AlexiaStart + 6);
+        ThreeHitsEndIt(coatl, 5, Scenes.AlexiaStart + 5);
     }
 
     [Fact]
     public void TheTwinsAttackInTurnAndOneGoesWhileTheOtherIsStuck()
     {
-        Play(Scenes.CharlieStart + 6, 1);
+        Play(Scenes.CharlieStart + 5, 1);
         Engine.Run(2.1f);
         Assert.True(Twins[0].estadoRouge > 0 && Twins[1].estadoRouge == 0);
         RunUntil(() => Twins[1].estadoRouge > 0);
@@ -111,9 +111,9 @@ public class BossTests : GameTest
     }
 
     [Fact]
-    public void WhenBothTwinsAreDownTheScoreIsReportedAndTheStoryEnds()
+    public void WhenBothTwinsAreDownTheScoreIsReportedAndTheLastLevelLoads()
     {
-        Play(Scenes.AlexiaStart + 6, 0);
+        Play(Scenes.AlexiaStart + 5, 0);
         Engine.Run(0.5f);
         RougeControl[] twins = Twins;
         twins[0].RougeLife = 5;
@@ -124,7 +124,7 @@ public class BossTests : GameTest
         Engine.Step();
         Assert.Equal(0, Total.GetHighScoreofLevel(17));
         Punch(twins[1].gameObject);
-        ReportedOnceThenLoads(17, Scenes.Menu);
+        ReportedOnceThenLoads(17, Scenes.AlexiaStart + 6);
     }
 
     [Fact]

@@ -21,13 +21,6 @@ public class EnemyTests : GameTest
         }
     }
 
-    static Collider2D Fist()
-    {
-        BoxCollider2D fist = new GameObject("Fist") { tag = "Punch" }.AddComponent<BoxCollider2D>();
-        fist.enabled = false;
-        return fist;
-    }
-
     [Theory]
     [InlineData(0, 5f)]
     [InlineData(1, 2f)]
@@ -138,7 +131,7 @@ public class EnemyTests : GameTest
         Engine.Step();
         GameObject enemy = Enemies.Single();
         enemy.transform.position = Player.transform.position + new Vector3(1.5f, depth, 0);
-        enemy.SendMessage("OnTriggerEnter2D", Fist());
+        enemy.SendMessage("OnTriggerEnter2D", Blow("Punch"));
         Engine.Step();
         Assert.Equal(life, enemy.GetComponent<ControladorEnemigo>().vida);
     }
@@ -152,10 +145,10 @@ public class EnemyTests : GameTest
         enemy.transform.position = Player.transform.position + new Vector3(1.5f, 0, 0);
         Animator player = Player.GetComponent<Animator>();
         player.Play("Uper", 0);
-        enemy.SendMessage("OnTriggerEnter2D", Fist());
+        enemy.SendMessage("OnTriggerEnter2D", Blow("Punch"));
         Engine.Run(0.1f);
         player.Play("standing", 0);
-        enemy.SendMessage("OnTriggerEnter2D", Fist());
+        enemy.SendMessage("OnTriggerEnter2D", Blow("Punch"));
         Engine.Step();
         Assert.True(Control.StopMovement);
         Vector3 at = enemy.transform.position;

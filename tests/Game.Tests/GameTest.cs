@@ -46,6 +46,14 @@ public abstract class GameTest : IDisposable
         Engine.Step();
     }
 
+    /// <summary>A collider with the tag, for a hit sent by hand; off, so the host's physics leaves it alone.</summary>
+    protected static Collider2D Blow(string tag)
+    {
+        BoxCollider2D blow = new GameObject(tag) { tag = tag }.AddComponent<BoxCollider2D>();
+        blow.enabled = false;
+        return blow;
+    }
+
     /// <summary>Holds a button for one frame, as a key press.</summary>
     protected static void Tap(string button)
     {

@@ -73,7 +73,7 @@ public class MenuTests : GameTest
         Total.SetPlayerSelc(1);
         Total.SelectLevel(Scenes.CharlieStart);
         Engine.Step();
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < 2; i++)
         {
             Total.ChangeLevel();
             Engine.Step();

@@ -156,9 +156,7 @@ public class StreetLevelTests : GameTest
         Punch(Enemies[0]);
         Assert.Equal("1", Level.NumberC.text);
 
-        GameObject hit = new GameObject("hit");
-        hit.tag = "EnemyPunch";
-        Player.SendMessage("OnTriggerEnter2D", hit.AddComponent<BoxCollider2D>());
+        Player.SendMessage("OnTriggerEnter2D", Blow("EnemyPunch"));
         Assert.Equal(95f, Control.life);
         Engine.Step();
         Punch(Enemies[0]);
