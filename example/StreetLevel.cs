@@ -12,7 +12,10 @@ public static class StreetLevel
 
     static readonly string[] Idle = { "standing", "Walk", "Run" };
 
-    /// <summary>The player's controller: attacks on layer 0, knock-down on layer 1, the super on layer 2.</summary>
+    /// <summary>
+    /// The player's controller: attacks on layer 0 (a second punch or kick during the first is the
+    /// uppercut or the round kick, a punch in the air the slam), knock-down on layer 1, the super on layer 2.
+    /// </summary>
     public static readonly Clip[] PlayerClips =
     {
         new Clip { when = "Taunt1", state = "Taunt1", length = 1.5f, events = new[] { "IniciarJuego" }, target = "LevelController" },
@@ -20,6 +23,9 @@ public static class StreetLevel
         new Clip { when = "Taunt3", state = "Taunt3", length = 1.5f, events = new[] { "IniciarJuego" }, target = "LevelController" },
         new Clip { when = "Punch", from = Idle, state = "Punch", length = 0.3f, hitbox = "Punch" },
         new Clip { when = "Kick", from = Idle, state = "Kick", length = 0.35f, hitbox = "Kick" },
+        new Clip { when = "Punch", from = new[] { "Punch" }, state = "Uper", length = 0.35f, hitbox = "Punch" },
+        new Clip { when = "Kick", from = new[] { "Kick" }, state = "RoundKick", length = 0.4f, hitbox = "Kick" },
+        new Clip { when = "Punch", from = new[] { "Jump" }, state = "Slam", length = 0.3f, hitbox = "Punch" },
         new Clip { when = "Danno", from = new[] { "standing", "Walk", "Run", "Punch", "Kick", "Danno" }, state = "Danno", length = 0.3f },
         new Clip { when = "JumpEnd", from = new[] { "Jump" }, state = "JumpEnd", length = 0.25f },
         new Clip { when = "Jump", hold = true, from = new[] { "standing", "Walk", "Run", "Punch", "Kick" }, state = "Jump" },
