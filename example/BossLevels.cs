@@ -105,11 +105,9 @@ public static class BossLevels
         control.Sombra = Shadow(mark);
         control.PuntoDeOrigen = Scenes.Make("Muzzle", mark.transform);
         control.PuntoDeOrigen.transform.localPosition = new Vector3(0.8f, 1.2f, 0);
-        control.ObjetoALanzar = Grenade(prefabs);
-        control.ObjetoLanzable = Scenes.Make("Bullet", prefabs, "Proyectil");
-        control.ObjetoLanzable.AddComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.3f);
-        control.ObjetoLanzable.AddComponent<HostShot>();
         control.GunSound = Effect("GunSound", prefabs);
+        control.ObjetoALanzar = StreetEnemies.Thrown("Grenade", prefabs, 8, "Weapon", control.GunSound);
+        control.ObjetoLanzable = StreetEnemies.Thrown("Bullet", prefabs, 12, "Proyectil", control.GunSound);
         control.DeathSound = control.Reto = new AudioClip();
         control.Teleporter = new GameObject[4];
         for (int i = 0; i < 4; i++)
@@ -118,25 +116,6 @@ public static class BossLevels
             control.Teleporter[i].transform.position = new Vector3(i < 2 ? -7 : 7, i % 2 == 0 ? -1.2f : -3.3f, 0);
         }
         return mark;
-    }
-
-    /// <summary>Mark's grenade: it flies to where the player stood and bursts into fire that knocks down.</summary>
-    static GameObject Grenade(Transform prefabs)
-    {
-        GameObject grenade = Scenes.Make("Grenade", prefabs);
-        grenade.AddComponent<SpriteRenderer>();
-        MolotovLaunch launch = grenade.AddComponent<MolotovLaunch>();
-        launch.stepValue = 8;
-        launch.SoundFX = Effect("Blast", prefabs);
-        launch.explosion = Scenes.Make("Explosion", prefabs, "Weapon");
-        BoxCollider2D fire = launch.explosion.AddComponent<BoxCollider2D>();
-        fire.offset = new Vector2(0, 1);
-        fire.size = new Vector2(2, 1.5f);
-        // Its animation plays as it appears, and its last frame removes it.
-        launch.explosion.AddComponent<Animator>().SetTrigger("Explode");
-        launch.explosion.AddComponent<HostAnimator>().clips = new[] { new Clip { when = "Explode", state = "Explode", length = 0.5f, events = new[] { "Destroy" } } };
-        launch.explosion.AddComponent<ExplosionBehav>().SoundFX = launch.SoundFX;
-        return grenade;
     }
 
     static GameObject Coatl(ControlNivel nivel, Transform prefabs)
@@ -231,31 +210,5 @@ public static class BossLevels
         GameObject effect = Scenes.Make(name, prefabs);
         effect.AddComponent<AudioSource>();
         return effect;
-    }
-}
-
-/// <summary>
-/// The host's animation of Mark's shot: it flies level toward the side the player was on when it
-/// was fired, and is gone after a second and a half.
-/// </summary>
-public class HostShot : MonoBehaviour
-{
-    public float speed = 12f;
-    float direction;
-    float time;
-
-    void Start()
-    {
-        direction = GameObject.FindGameObjectWithTag("Player").transform.position.x > transform.position.x ? 1 : -1;
-    }
-
-    void Update()
-    {
-        transform.position += Vector3.right * direction * speed * Time.deltaTime;
-        time += Time.deltaTime;
-        if (time > 1.5f)
-        {
-            Destroy(gameObject);
-        }
     }
 }

@@ -99,7 +99,7 @@ public static class StreetEnemies
     /// A thrown object: MolotovLaunch carries it to where the player stood, where it bursts into a hit
     /// with the tag the player's damage table reads, which ExplosionBehav removes when its clip ends.
     /// </summary>
-    static GameObject Thrown(string name, Transform prefabs, float speed, string tag, GameObject sound)
+    public static GameObject Thrown(string name, Transform prefabs, float speed, string tag, GameObject sound)
     {
         GameObject hit = Scenes.Make(name + "Hit", prefabs, tag);
         BoxCollider2D box = hit.AddComponent<BoxCollider2D>();
