@@ -84,11 +84,7 @@ public class BossTests : GameTest
         Assert.NotEqual(0, Level.GetMododeJuego());
 
         Engine.Run(4f);
-        foreach (GameObject enemy in Enemies)
-        {
-            enemy.GetComponent<ControladorEnemigo>().vida = 9;
-            Punch(enemy);
-        }
+        FinishWave();
         Engine.Run(3f);
         Assert.Equal(0, Level.GetMododeJuego());
         ThreeHitsEndIt(coatl, 5, Scenes.AlexiaStart + 5);

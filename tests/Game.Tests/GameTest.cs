@@ -46,6 +46,16 @@ public abstract class GameTest : IDisposable
         Engine.Step();
     }
 
+    /// <summary>Leaves every enemy of the wave one hit from death and lands that hit.</summary>
+    protected static void FinishWave()
+    {
+        foreach (GameObject enemy in Enemies)
+        {
+            enemy.GetComponent<ControladorEnemigo>().vida = 9;
+            Punch(enemy);
+        }
+    }
+
     /// <summary>A collider with the tag, for a hit sent by hand; off, so the host's physics leaves it alone.</summary>
     protected static Collider2D Blow(string tag)
     {

@@ -85,11 +85,7 @@ public class StreetLevelTests : GameTest
         Assert.InRange(wave, 2, 3);
         Assert.Equal(2, Level.GetMododeJuego());
 
-        foreach (GameObject enemy in Enemies)
-        {
-            enemy.GetComponent<ControladorEnemigo>().vida = 9;
-            Punch(enemy);
-        }
+        FinishWave();
         Engine.Run(3f);
         Assert.Empty(Enemies);
         Assert.Equal(wave, Level.ReturnMaximoMuertes());
@@ -223,11 +219,7 @@ public class StreetLevelTests : GameTest
                 Engine.Step();
             }
             Input.SetAxis("Horizontal", 0);
-            foreach (GameObject enemy in Enemies)
-            {
-                enemy.GetComponent<ControladorEnemigo>().vida = 9;
-                Punch(enemy);
-            }
+            FinishWave();
             Engine.Run(3f);
             Input.SetAxis("Horizontal", 1);
             for (int i = 0; i < 200 && Level.GetMododeJuego() == 2; i++)
@@ -253,11 +245,7 @@ public class StreetLevelTests : GameTest
     {
         Play(Scenes.Survival, 1);
         Engine.Run(5f);
-        foreach (GameObject enemy in Enemies)
-        {
-            enemy.GetComponent<ControladorEnemigo>().vida = 9;
-            Punch(enemy);
-        }
+        FinishWave();
         Engine.Run(3f);
         Assert.Equal(1, Level.GetMododeJuego());
         Engine.Run(3f);

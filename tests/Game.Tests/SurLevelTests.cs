@@ -59,11 +59,7 @@ public class SurLevelTests : GameTest
     {
         FirstWave();
         int wave = Enemies.Length;
-        foreach (GameObject enemy in Enemies)
-        {
-            enemy.GetComponent<ControladorEnemigo>().vida = 9;
-            Punch(enemy);
-        }
+        FinishWave();
         for (int i = 0; i < 200 && Sur.ReturnMaximoMuertes() < wave; i++)
         {
             Engine.Step();
