@@ -15,15 +15,6 @@ namespace UnityEngine
 
         public Color color { get; set; } = Color.white;
 
-        public Material() { }
-
-        public Material(Material source)
-        {
-            name = source.name;
-            color = source.color;
-            offsets = new Dictionary<string, Vector2>(source.offsets);
-        }
-
         public void SetTextureOffset(string propertyName, Vector2 offset) => offsets[propertyName] = offset;
         public Vector2 GetTextureOffset(string propertyName) => offsets.TryGetValue(propertyName, out Vector2 v) ? v : Vector2.zero;
     }
@@ -61,14 +52,11 @@ namespace UnityEngine
         public void Play() => isPlaying = clip != null;
     }
 
-    public class Collider2D : Behaviour
-    {
-        public bool isTrigger { get; set; }
-    }
+    public class Collider2D : Behaviour { }
 
     public class BoxCollider2D : Collider2D
     {
-        public Vector2 size { get; set; } = Vector2.one;
+        public Vector2 size { get; set; } = new Vector2(1, 1);
         public Vector2 offset { get; set; }
     }
 
@@ -144,9 +132,5 @@ namespace UnityEngine
         public void ResetTrigger(string name) => parameters[name] = false;
         public void SetBool(string name, bool value) => parameters[name] = value;
         public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && v is bool b && b;
-        public void SetInteger(string name, int value) => parameters[name] = value;
-        public int GetInteger(string name) => parameters.TryGetValue(name, out object v) && v is int i ? i : 0;
-        public void SetFloat(string name, float value) => parameters[name] = value;
-        public float GetFloat(string name) => parameters.TryGetValue(name, out object v) && v is float f ? f : 0f;
     }
 }

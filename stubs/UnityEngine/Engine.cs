@@ -20,8 +20,6 @@ namespace UnityEngine
         /// <summary>What Debug.LogError and failing scripts wrote, for the host to read.</summary>
         public static readonly List<string> errors = new List<string>();
 
-        public static int frameCount { get; private set; }
-
         internal static void Register(GameObject go) => objects.Add(go);
 
         internal static IEnumerable<GameObject> Live() =>
@@ -94,7 +92,6 @@ namespace UnityEngine
             inFrame = false;
             FlushDestroys();
             Input.EndFrame();
-            frameCount++;
             if (sceneToLoad >= 0)
             {
                 int index = sceneToLoad;
@@ -233,7 +230,7 @@ namespace UnityEngine
             SceneManagement.SceneManager.Loaded(-1, false);
         }
 
-        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent)
+        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
         {
             GameObject source = original as GameObject ?? ((Component)original).gameObject;
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
@@ -246,10 +243,6 @@ namespace UnityEngine
                 }
             }
             copy.name = source.name + "(Clone)";
-            if (parent != null)
-            {
-                copy.transform.SetParent(parent, false);
-            }
             if (position.HasValue)
             {
                 copy.transform.position = position.Value;

@@ -35,20 +35,15 @@ namespace UnityEngine
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name;
 
-        public static Object Instantiate(Object original) => Engine.Clone(original, null, null, null);
+        public static Object Instantiate(Object original) => Engine.Clone(original, null, null);
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) =>
-            Engine.Clone(original, position, rotation, null);
+            Engine.Clone(original, position, rotation);
 
-        public static Object Instantiate(Object original, Transform parent) => Engine.Clone(original, null, null, parent);
-
-        public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null, null);
+        public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null);
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
-            (T)Engine.Clone(original, position, rotation, null);
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object =>
-            (T)Engine.Clone(original, null, null, parent);
+            (T)Engine.Clone(original, position, rotation);
 
         /// <summary>The components of that type on the active objects.</summary>
         public static T[] FindObjectsOfType<T>() where T : Object =>

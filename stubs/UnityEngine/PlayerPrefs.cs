@@ -35,19 +35,11 @@ namespace UnityEngine
             }
         }
 
-        public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void DeleteAll() => Values.Clear();
 
         public static int GetInt(string key, int defaultValue = 0) =>
             Values.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : defaultValue;
         public static void SetInt(string key, int value) => Values[key] = value.ToString(CultureInfo.InvariantCulture);
-
-        public static float GetFloat(string key, float defaultValue = 0f) =>
-            Values.TryGetValue(key, out string v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
-        public static void SetFloat(string key, float value) => Values[key] = value.ToString(CultureInfo.InvariantCulture);
-
-        public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out string v) ? v : defaultValue;
-        public static void SetString(string key, string value) => Values[key] = value;
 
         public static void Save() => File.WriteAllLines(FilePath, Values.Select(p => p.Key + "\t" + p.Value));
 

@@ -20,8 +20,6 @@ namespace UnityEngine
         }
 
         public Transform root => parentTransform == null ? this : parentTransform.root;
-        public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 
         public void SetParent(Transform newParent, bool worldPositionStays = true)
@@ -110,7 +108,6 @@ namespace UnityEngine
 
         /// <summary>Moves along the object's own axes.</summary>
         public void Translate(float x, float y, float z) => position += rotation * new Vector3(x, y, z);
-        public void Translate(Vector3 translation) => position += rotation * translation;
 
         /// <summary>This object and all below it, depth first.</summary>
         internal IEnumerable<GameObject> Tree()
