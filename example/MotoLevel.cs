@@ -88,6 +88,8 @@ public static class MotoLevel
         nivel.Hit.gameObject.AddComponent<Animator>();
         nivel.NumberC = Scenes.Label("KillCount", hud);
         nivel.Splat = Scenes.Make("Splat", hud).AddComponent<Image>();
+        Scenes.Label("Score", hud).gameObject.AddComponent<GetCurrentScoreMoto>();
+        Scenes.Label("BestScore", hud).gameObject.AddComponent<GetLevelScoreMoto>();
         nivel.PausaMenu = Scenes.Make("PausaMenu", hud);
         Scenes.Button("Resume", nivel.PausaMenu.transform, level, "Pausando");
         Scenes.Button("PauseToMenu", nivel.PausaMenu.transform, level, "RegresarMenuPrincipal");

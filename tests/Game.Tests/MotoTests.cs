@@ -60,6 +60,7 @@ public class MotoTests : GameTest
         Assert.Equal(17, shots);
         Assert.Equal("1", Moto.NumberC.text);
         Assert.Equal(1, Moto.ReturnScore());
+        Assert.Equal("1", GameObject.Find("Score").GetComponent<UnityEngine.UI.Text>().text);
         float x = rider.transform.position.x;
         Engine.Run(0.5f);
         Assert.True(rider.transform.position.x < x - 9);

@@ -7,10 +7,12 @@ public class StreetLevelTests : GameTest
     static PlayerControl Control => Player.GetComponent<PlayerControl>();
 
     [Fact]
-    public void LevelStartsWithTheSelectedCharacterAtTheOrigin()
+    public void LevelStartsWithTheSelectedCharacterAtTheOriginAndItsBestScore()
     {
+        Total.GetFinalLevelScore(0, 1234);
         Play(Scenes.AlexiaStart, 0);
         Engine.Step();
+        Assert.Equal("1234", GameObject.Find("BestScore").GetComponent<UnityEngine.UI.Text>().text);
         Assert.Equal("Alexia(Clone)", Player.name);
         Assert.Equal(LevelObject.transform, Player.transform.parent);
         Assert.Equal(new Vector3(2, -2, 0), Player.transform.position);
@@ -114,6 +116,7 @@ public class StreetLevelTests : GameTest
         Assert.Equal("3", Level.NumberC.text);
         Assert.Equal("HITS", Level.Hit.text);
         Assert.Equal(1 + 2 + 3, Level.ReturnScore());
+        Assert.Equal("6", GameObject.Find("Score").GetComponent<UnityEngine.UI.Text>().text);
         Assert.Equal(3f, Control.energy);
         Assert.True(enemy.GetComponent<ControladorEnemigo>().vida < 100);
 
