@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// The motorcycle level: ControlNivelMoto with its kill counter, pause menu, respawn Indicator, rider
@@ -30,10 +29,7 @@ public static class MotoLevel
         GameObject camera = Scenes.Make("Main Camera", null, "MainCamera");
         camera.transform.position = new Vector3(0, 0, -10);
         camera.AddComponent<Camera>();
-        GameObject gui = Scenes.Make("GUI Camera", null, "GUICamera");
-        gui.transform.position = StreetLevel.Hud + new Vector3(0, 10, 0);
-        gui.transform.rotation = Quaternion.Euler(90, 0, 0);
-        gui.AddComponent<Camera>();
+        Camera gui = StreetLevel.GuiCamera();
 
         GameObject level = Scenes.Make("Level", null, "LevelController");
         ControlNivelMoto nivel = level.AddComponent<ControlNivelMoto>();
@@ -77,23 +73,12 @@ public static class MotoLevel
             copter.ShootRails[i].AddComponent<BoxCollider2D>().size = new Vector2(18, 0.3f);
         }
 
-        nivel.prefabjoystick = StreetLevel.Joystick<JoystickMoto>(prefabs, gui.GetComponent<Camera>());
+        nivel.prefabjoystick = StreetLevel.Joystick<JoystickMoto>(prefabs, gui);
         nivel.prefabButtons = Buttons(prefabs, level);
         nivel.BarrasPersonaje = Bars(prefabs);
         nivel.defaulPlayer = Bike(prefabs, explosion, impact, flash);
 
-        Transform hud = Scenes.Make("Hud", level.transform).transform;
-        hud.position = StreetLevel.Hud;
-        nivel.Hit = Scenes.Label("Hit", hud, "KILL");
-        nivel.Hit.gameObject.AddComponent<Animator>();
-        nivel.NumberC = Scenes.Label("KillCount", hud);
-        nivel.Splat = Scenes.Make("Splat", hud).AddComponent<Image>();
-        Scenes.Label("Score", hud).gameObject.AddComponent<GetCurrentScoreMoto>();
-        Scenes.Label("BestScore", hud).gameObject.AddComponent<GetLevelScoreMoto>();
-        nivel.PausaMenu = Scenes.Make("PausaMenu", hud);
-        Scenes.Button("Resume", nivel.PausaMenu.transform, level, "Pausando");
-        Scenes.Button("PauseToMenu", nivel.PausaMenu.transform, level, "RegresarMenuPrincipal");
-        nivel.PausaMenu.SetActive(false);
+        StreetLevel.LevelHud<GetCurrentScoreMoto, GetLevelScoreMoto>(nivel, "KILL", "KillCount");
 
         // Made after the level, whose Start brings the bike these sort themselves against.
         GameObject road = Scenes.Make("Road");

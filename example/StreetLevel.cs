@@ -59,15 +59,14 @@ public static class StreetLevel
         level.AddComponent<EndLevelScript>().enabled = false;
         nivel.survival = survival;
         Fill(nivel, character, id, intro, survival);
-        Scenes.Label("Score", nivel.Hit.transform.parent).gameObject.AddComponent<GetCurrentScore>();
-        Scenes.Label("BestScore", nivel.Hit.transform.parent).gameObject.AddComponent<GetLevelScore>();
+        LevelHud<GetCurrentScore, GetLevelScore>(nivel, "HIT", "ComboCount");
         return nivel;
     }
 
     /// <summary>
     /// The scene around a street level's controller, ControlNivel or ControlNivelSur (their fields have
     /// the same names): cameras, tiles, spawners, enemies (the orange gang, or all fifteen kinds in
-    /// blocks of three), item box, controls, bars, player, combo HUD and pause menu.
+    /// blocks of three), item box, controls, bars and player.
     /// </summary>
     public static void Fill(dynamic nivel, int character, int id, bool intro, bool allKinds)
     {
@@ -78,10 +77,7 @@ public static class StreetLevel
         camera.transform.position = new Vector3(0, 0, -10);
         camera.AddComponent<Camera>();
         camera.AddComponent<CameraFollow>();
-        GameObject gui = Scenes.Make("GUI Camera", null, "GUICamera");
-        gui.transform.position = Hud + new Vector3(0, 10, 0);
-        gui.transform.rotation = Quaternion.Euler(90, 0, 0);
-        gui.AddComponent<Camera>();
+        Camera gui = GuiCamera();
 
         level.AddComponent<AudioSource>().clip = new AudioClip();
         nivel.IdDeEscenario = id;
@@ -140,18 +136,38 @@ public static class StreetLevel
         item.AddComponent<ItemGenerator>();
         nivel.ContenedorDeItem = new[] { item };
 
-        nivel.prefabjoystick = Joystick<Joystick>(prefabs, gui.GetComponent<Camera>());
+        nivel.prefabjoystick = Joystick<Joystick>(prefabs, gui);
         nivel.prefabButtons = Buttons(prefabs, level);
         nivel.BarrasPersonaje = Bars(prefabs);
         nivel.defaulPlayer = Player(character, prefabs, nivel is ControlNivelSur);
+    }
 
+    /// <summary>The camera the on-screen controls are touched through: above the HUD, looking down.</summary>
+    public static Camera GuiCamera()
+    {
+        GameObject gui = Scenes.Make("GUI Camera", null, "GUICamera");
+        gui.transform.position = Hud + new Vector3(0, 10, 0);
+        gui.transform.rotation = Quaternion.Euler(90, 0, 0);
+        return gui.AddComponent<Camera>();
+    }
+
+    /// <summary>
+    /// A level's HUD, whose fields ControlNivel, ControlNivelSur and ControlNivelMoto name alike: the
+    /// combo (or kill) label with its Animator, the count, the splat, the level's own score and best
+    /// score labels, and the pause menu.
+    /// </summary>
+    public static void LevelHud<TScore, TBest>(dynamic nivel, string hitText, string countName) where TScore : Component where TBest : Component
+    {
+        GameObject level = ((Component)nivel).gameObject;
         Transform hud = Scenes.Make("Hud", level.transform).transform;
         hud.position = Hud;
-        Text hit = Scenes.Label("Hit", hud, "HIT");
+        Text hit = Scenes.Label("Hit", hud, hitText);
         hit.gameObject.AddComponent<Animator>();
         nivel.Hit = hit;
-        nivel.NumberC = Scenes.Label("ComboCount", hud);
+        nivel.NumberC = Scenes.Label(countName, hud);
         nivel.Splat = Scenes.Make("Splat", hud).AddComponent<Image>();
+        Scenes.Label("Score", hud).gameObject.AddComponent<TScore>();
+        Scenes.Label("BestScore", hud).gameObject.AddComponent<TBest>();
         GameObject pausa = Scenes.Make("PausaMenu", hud);
         Scenes.Button("Resume", pausa.transform, level, "Pausando");
         Scenes.Button("PauseToMenu", pausa.transform, level, "RegresarMenuPrincipal");

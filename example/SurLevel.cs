@@ -13,8 +13,7 @@ public static class SurLevel
         ControlNivelSur nivel = level.AddComponent<ControlNivelSur>();
         nivel.Restaurant = true;
         StreetLevel.Fill(nivel, character, 2, false, true);
-        Scenes.Label("Score", nivel.Hit.transform.parent).gameObject.AddComponent<GetCurrentScoreSur>();
-        Scenes.Label("BestScore", nivel.Hit.transform.parent).gameObject.AddComponent<GetLevelScoreSur>();
+        StreetLevel.LevelHud<GetCurrentScoreSur, GetLevelScoreSur>(nivel, "HIT", "ComboCount");
         return nivel;
     }
 }
