@@ -128,6 +128,10 @@ public class HostAnimator : MonoBehaviour
                 if (t.name == c.hitbox)
                 {
                     t.gameObject.SetActive(shown);
+                    if (shown)
+                    {
+                        HostPhysics.Shown(t.gameObject);
+                    }
                 }
             }
         }

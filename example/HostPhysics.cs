@@ -34,6 +34,15 @@ public class HostPhysics : MonoBehaviour
         touching.UnionWith(now);
     }
 
+    /// <summary>An attack's collider shown again is a new shape to the physics engine: its contacts begin anew.</summary>
+    public static void Shown(GameObject hitbox)
+    {
+        foreach (HostPhysics physics in FindObjectsOfType<HostPhysics>())
+        {
+            physics.touching.RemoveWhere(p => p.Item1.gameObject == hitbox || p.Item2.gameObject == hitbox);
+        }
+    }
+
     static Transform Body(Component c)
     {
         for (Transform t = c.transform; t != null; t = t.parent)

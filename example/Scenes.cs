@@ -51,8 +51,8 @@ public static class Scenes
         }
         else if (step == 0)
         {
-            // Charlie's story opens with the intro taunt.
-            StreetLevel.Build(character, 0, character == 1, false);
+            // Charlie's story opens with the intro taunt, on a street of three sections: the item container drops after the second.
+            StreetLevel.Build(character, 0, character == 1, false).NumeroDeRepeticiones = character == 1 ? 3 : 2;
         }
         else if (step == 1)
         {

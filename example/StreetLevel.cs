@@ -27,7 +27,7 @@ public static class StreetLevel
         new Clip { when = "Kick", from = new[] { "Kick" }, state = "RoundKick", length = 0.4f, hitbox = "Kick" },
         new Clip { when = "Punch", from = new[] { "Jump" }, state = "Slam", length = 0.3f, hitbox = "Punch" },
         new Clip { when = "Danno", from = new[] { "standing", "Walk", "Run", "Punch", "Kick", "Danno" }, state = "Danno", length = 0.3f },
-        new Clip { when = "JumpEnd", from = new[] { "Jump" }, state = "JumpEnd", length = 0.25f },
+        new Clip { when = "JumpEnd", from = new[] { "Jump" }, state = "JumpEnd", length = 0.25f, events = new[] { "ResetSpeed" } },
         new Clip { when = "Jump", hold = true, from = new[] { "standing", "Walk", "Run", "Punch", "Kick" }, state = "Jump" },
         new Clip { when = "Run", hold = true, from = new[] { "standing", "Walk" }, state = "Run" },
         new Clip { when = "Walk", hold = true, from = new[] { "standing" }, state = "Walk" },
@@ -66,7 +66,7 @@ public static class StreetLevel
     /// <summary>
     /// The scene around a street level's controller, ControlNivel or ControlNivelSur (their fields have
     /// the same names): cameras, tiles, spawners, enemies (the orange gang, or all fifteen kinds in
-    /// blocks of three), item box, controls, bars and player.
+    /// blocks of three), decorations, item box, controls, bars and player.
     /// </summary>
     public static void Fill(dynamic nivel, int character, int id, bool intro, bool allKinds)
     {
@@ -94,7 +94,12 @@ public static class StreetLevel
         nivel.NumeroDeRepeticiones = 2;
         nivel.Foregrounddistance = 10;
         nivel.LimiteHorizontallJefe = 8;
-        nivel.FGObjects = new GameObject[0];
+        nivel.FGObjects = new[] { Scenes.Make("Lamppost", prefabs), Scenes.Make("Bench", prefabs) };
+        foreach (GameObject decoration in nivel.FGObjects)
+        {
+            decoration.transform.position = new Vector3(0, -0.5f, 0);
+            decoration.AddComponent<SpriteRenderer>();
+        }
         GameObject tile = Scenes.Make("Tile", prefabs);
         tile.AddComponent<SpriteRenderer>();
         nivel.BaseForegrounds = tile;

@@ -112,9 +112,10 @@ public class ControladorEnemigo : MonoBehaviour
 			} else {
 				if (animPlayer.GetCurrentAnimatorStateInfo (0).IsName ("Slam") || animPlayer.GetCurrentAnimatorStateInfo (0).IsName ("Slam 0")) {
 					player.GetComponent<PlayerControl> ().resetearCaida ();
-					// A slam multiplies the current horizontal drift by 8 and forces a steep drop.
+					// A slam multiplies the current horizontal drift by 8 and forces a steep drop to the ground.
 					h = h * 8;
 					j = -5;
+					jumpEnd = true;
 					Debug.Log ("H = " + h + " J = " + j);
 					slaming = true;
 					if (vida > 0) {

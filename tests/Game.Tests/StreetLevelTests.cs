@@ -127,6 +127,29 @@ public class StreetLevelTests : GameTest
     }
 
     [Fact]
+    public void APunchThenAPunchLaunchesTheEnemyAndASlamInTheAirBringsItDown()
+    {
+        Play(Scenes.AlexiaStart, 0);
+        Engine.Run(3f);
+        ControladorEnemigo enemy = Enemies[0].GetComponent<ControladorEnemigo>();
+        Punch(enemy.gameObject);
+        Tap("Punch");
+        Engine.Run(0.1f);
+        Tap("Punch");
+        Engine.Run(0.3f);
+        Assert.True(enemy.jump);
+        Assert.True(enemy.transform.position.y > enemy.ground + 0.5f);
+
+        Tap("Jump");
+        Engine.Run(0.1f);
+        Tap("Punch");
+        Engine.Run(0.3f);
+        Assert.False(enemy.jump);
+        Assert.InRange(enemy.transform.position.y, enemy.ground - 0.5f, enemy.ground + 0.2f);
+        Assert.Equal("Fall", enemy.GetComponent<Animator>().CurrentState(0));
+    }
+
+    [Fact]
     public void AFullEnergyBarShowsTheSuperButtonAndTheSuperHitsEnemies()
     {
         Play(Scenes.AlexiaStart, 0);
