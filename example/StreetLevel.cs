@@ -127,8 +127,8 @@ public static class StreetLevel
         }
         nivel.EnemySpawner = spawner;
 
-        GameObject coin = Scenes.Make("Coin", prefabs);
-        coin.AddComponent<SpriteRenderer>();
+        GameObject coin = Pickup("Coin", prefabs);
+        coin.GetComponent<ItemPickup>().dineroExtra = 5;
         GameObject dust = Scenes.Make("Dust", prefabs);
         GameObject sound = Scenes.Make("Sound", prefabs);
         sound.AddComponent<AudioSource>();
@@ -137,14 +137,26 @@ public static class StreetLevel
         nivel.NumDeEnemigos = new int[enemigos.Length];
         GameObject item = Scenes.Make("ItemBox", prefabs, "ItemGen");
         item.AddComponent<SpriteRenderer>();
-        item.AddComponent<BoxCollider2D>().offset = new Vector2(0, 0.5f);
-        item.AddComponent<ItemGenerator>();
+        BoxCollider2D box = item.AddComponent<BoxCollider2D>();
+        box.offset = new Vector2(0, 0.75f);
+        box.size = new Vector2(1, 1.5f);
+        item.AddComponent<ItemGenerator>().Item = Pickup("LifeItem", prefabs);
         nivel.ContenedorDeItem = new[] { item };
 
         nivel.prefabjoystick = Joystick<Joystick>(prefabs, gui);
         nivel.prefabButtons = Buttons(prefabs, level);
         nivel.BarrasPersonaje = Bars(prefabs);
         nivel.defaulPlayer = Player(character, prefabs, nivel is ControlNivelSur);
+    }
+
+    /// <summary>A coin or item the player takes by walking onto it.</summary>
+    static GameObject Pickup(string name, Transform prefabs)
+    {
+        GameObject pickup = Scenes.Make(name, prefabs);
+        pickup.AddComponent<SpriteRenderer>();
+        pickup.AddComponent<BoxCollider2D>().offset = new Vector2(0, 0.5f);
+        pickup.AddComponent<ItemPickup>();
+        return pickup;
     }
 
     /// <summary>The camera the on-screen controls are touched through: above the HUD, looking down.</summary>

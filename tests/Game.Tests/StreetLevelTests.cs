@@ -6,6 +6,28 @@ public class StreetLevelTests : GameTest
 {
     static PlayerControl Control => Player.GetComponent<PlayerControl>();
 
+    /// <summary>Walks into each section's wave, ends it and walks on.</summary>
+    static void PlaySections(int sections)
+    {
+        for (int section = 0; section < sections; section++)
+        {
+            Input.SetAxis("Horizontal", 1);
+            for (int i = 0; i < 1000 && Level.GetMododeJuego() != 2; i++)
+            {
+                Engine.Step();
+            }
+            Input.SetAxis("Horizontal", 0);
+            FinishWave();
+            Engine.Run(3f);
+            Input.SetAxis("Horizontal", 1);
+            for (int i = 0; i < 200 && Level.GetMododeJuego() == 2; i++)
+            {
+                Engine.Step();
+            }
+            Input.SetAxis("Horizontal", 0);
+        }
+    }
+
     [Fact]
     public void LevelStartsWithTheSelectedCharacterAtTheOriginAndItsBestScore()
     {
@@ -101,6 +123,46 @@ public class StreetLevelTests : GameTest
         }
         Assert.Equal(0, Level.GetMododeJuego());
         Assert.Equal(0, Level.ContadorPiso);
+    }
+
+    [Fact]
+    public void WalkingOntoADroppedCoinCreditsItAndScores()
+    {
+        Play(Scenes.AlexiaStart, 0);
+        Engine.Run(3f);
+        Enemies[0].GetComponent<ControladorEnemigo>().vida = 9;
+        Punch(Enemies[0]);
+        Engine.Run(2f);
+        GameObject coin = GameObject.Find("Coin(Clone)");
+        int score = Level.ReturnScore();
+        Player.transform.position = coin.transform.position + new Vector3(-2, 0, 0);
+        Input.SetAxis("Horizontal", 1);
+        Engine.Run(1f);
+        Assert.True(coin == null);
+        Assert.Equal(10, PlayerPrefs.GetInt("Monedas"));
+        Assert.Equal(score + 1, Level.ReturnScore());
+    }
+
+    [Fact]
+    public void AContainerPunchedAtThePlayersDepthLeavesALifeItem()
+    {
+        Play(Scenes.CharlieStart, 1);
+        Engine.Run(1.6f);
+        PlaySections(2);
+        GameObject box = GameObject.FindGameObjectWithTag("ItemGen");
+        Player.transform.position = box.transform.position + new Vector3(-1.2f, -0.8f, 0);
+        Engine.Step();
+        Tap("Punch");
+        Engine.Run(0.4f);
+        Assert.True(box != null);
+
+        Punch(box);
+        Assert.True(box == null);
+        Control.life = Control.Originallife - 10;
+        Input.SetAxis("Horizontal", 1);
+        Engine.Run(1f);
+        Assert.Equal(Control.Originallife, Control.life);
+        Assert.False(Shown("LifeItem(Clone)"));
     }
 
     [Fact]
@@ -237,23 +299,7 @@ public class StreetLevelTests : GameTest
     {
         Play(Scenes.AlexiaStart, 0);
         EndLevelScript end = Level.GetComponent<EndLevelScript>();
-        for (int section = 0; section < 2; section++)
-        {
-            Input.SetAxis("Horizontal", 1);
-            for (int i = 0; i < 1000 && Level.GetMododeJuego() != 2; i++)
-            {
-                Engine.Step();
-            }
-            Input.SetAxis("Horizontal", 0);
-            FinishWave();
-            Engine.Run(3f);
-            Input.SetAxis("Horizontal", 1);
-            for (int i = 0; i < 200 && Level.GetMododeJuego() == 2; i++)
-            {
-                Engine.Step();
-            }
-            Input.SetAxis("Horizontal", 0);
-        }
+        PlaySections(2);
         Assert.True(end.enabled);
         Assert.False(Shown("Joystick(Clone)"));
         Engine.Step();
@@ -277,10 +323,9 @@ public class StreetLevelTests : GameTest
         Engine.Run(3f);
         Assert.NotEmpty(Enemies);
 
-        int score = Level.ReturnScore();
         Control.life = 0;
         Engine.Run(6f);
-        Assert.Equal(score, Total.GetHighScoreofLevel(16));
+        Assert.Equal(Level.ReturnScore(), Total.GetHighScoreofLevel(16));
         Engine.Run(3f);
         Assert.Equal(Scenes.Menu, ActiveScene);
     }
