@@ -99,6 +99,7 @@ public class ControladorEnemigo : MonoBehaviour
 			kick = false;
 			if (animPlayer.GetCurrentAnimatorStateInfo (0).IsName ("RoundKick") || animPlayer.GetCurrentAnimatorStateInfo (0).IsName ("RoundKick 0")) {
 				anim.Rebind ();		
+				anim.SetBool ("Death", death);
 				launch = false;
 				fall = true;
 				onGround = true;
@@ -399,6 +400,7 @@ public class ControladorEnemigo : MonoBehaviour
 		// deal no super damage.
 		if (animPlayer.GetCurrentAnimatorStateInfo (2).IsName ("SuperAnim")) {
 			anim.Rebind ();
+			anim.SetBool ("Death", death);
 			launch = false;
 			fall = true;
 			onGround = true;

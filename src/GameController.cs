@@ -4,7 +4,8 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// Controlador total: sits on the persistent object tagged "TotalController". Keeps what outlives a
 /// scene in PlayerPrefs (lives, coins, progress per character, best scores, kills, finished flags,
-/// upgrade levels), moves between scenes, and passes scores and achievements to Google_Play_Manager.
+/// upgrade levels), moves between scenes with the ad banner shown only in the main menu, and passes
+/// scores and achievements to Google_Play_Manager.
 /// </summary>
 public class GameController : MonoBehaviour {
 
@@ -48,6 +49,9 @@ public class GameController : MonoBehaviour {
 			return;
 		}
 		DontDestroyOnLoad (gameObject);
+		// The death menu shows an interstitial, which only a request creates.
+		FU_Ads.RequestInterstitial ();
+		FU_Ads.ShowAdsBanner ();
 	}
 
 	Google_Play_Manager PlayManager(){
@@ -82,6 +86,7 @@ public class GameController : MonoBehaviour {
 		if (System.Array.IndexOf (Inicios (personaje), escena) >= 0) {
 			SpawnPlayer ();
 		}
+		FU_Ads.KillAd ();
 		SceneManager.LoadScene (escena);
 	}
 
@@ -100,6 +105,7 @@ public class GameController : MonoBehaviour {
 	public void ChangeLevel(){
 		int actual = SceneManager.GetActiveScene ().buildIndex;
 		if (actual >= UltimoNivel [personaje]) {
+			FU_Ads.ShowAdsBanner ();
 			SceneManager.LoadScene (0);
 			return;
 		}
@@ -116,11 +122,13 @@ public class GameController : MonoBehaviour {
 
 	public void ReturnMainMenu(){
 		Destroy (GameObject.FindGameObjectWithTag ("Player"));
+		FU_Ads.ShowAdsBanner ();
 		SceneManager.LoadScene (0);
 	}
 
 	public void startSurvival(){
 		SpawnPlayer ();
+		FU_Ads.KillAd ();
 		SceneManager.LoadScene (NivelSupervivencia);
 	}
 

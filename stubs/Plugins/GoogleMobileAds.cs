@@ -34,7 +34,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request) => Debug.Log("Banner failed to load: no ad network");
         public void Show() { }
-        public void Destroy() { }
+        public void Destroy() => Debug.Log("Banner removed");
     }
 
     public class InterstitialAd

@@ -1,12 +1,13 @@
 using System;
 using System.IO;
+using System.Reflection;
 using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Each test starts a new player (PlayerPrefs in a file of its own, the store and reward videos as
-/// the stand-ins answer them) on a fresh engine with the main menu loaded.
+/// the stand-ins answer them, no interstitial requested) on a fresh engine with the main menu loaded.
 /// </summary>
 public abstract class GameTest : IDisposable
 {
@@ -21,6 +22,7 @@ public abstract class GameTest : IDisposable
         PlayerPrefs.DeleteAll();
         Store.SetForTest(false);
         RewardVideo.SetForTest(false);
+        typeof(FU_Ads).GetField("interstitial", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         Scenes.Start();
     }
 

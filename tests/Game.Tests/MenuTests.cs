@@ -25,6 +25,14 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void TheMenuRequestsABannerAndLoadingALevelRemovesIt()
+    {
+        Assert.Contains("Banner failed to load", Printed(Scenes.Start));
+        Assert.Contains("Banner removed", Printed(() => Play(Scenes.AlexiaStart, 0)));
+        Assert.Contains("Banner failed to load", Printed(() => Level.RegresarMenuPrincipal()));
+    }
+
+    [Fact]
     public void ContinueOpensOnceTheCharactersStoryStarted()
     {
         Scenes.Press("TapToStart");

@@ -15,6 +15,18 @@ public class MotoTests : GameTest
         Engine.Step();
     }
 
+    /// <summary>Charlie's saved story at the motorcycle level, continued from the menu.</summary>
+    static void Continue()
+    {
+        PlayerPrefs.SetInt("Historia1", 1);
+        PlayerPrefs.SetInt("Nivel1", Scenes.CharlieStart + 1);
+        Scenes.Press("TapToStart");
+        Scenes.Press("Play");
+        Scenes.Press("PickCharlie");
+        Scenes.Press("Continue");
+        Engine.Step();
+    }
+
     static float ScreenX => GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>().WorldToScreenPoint(Player.transform.position).x / Screen.width;
 
     [Fact]
@@ -92,15 +104,18 @@ public class MotoTests : GameTest
     [Fact]
     public void ADeathCostsALifeAndRespawnsAtTheIndicatorUntilNoneAreLeft()
     {
-        Ride();
+        Continue();
         Bike.life = 0;
         Engine.Run(1f);
         Assert.Equal(2, Total.GetLife());
         Assert.True(Player.transform.position.x < -20);
-        while (Bike.muerto)
+        Assert.Contains("Interstitial is not ready yet", Printed(() =>
         {
-            Engine.Step();
-        }
+            for (int i = 0; i < 500 && Bike.muerto; i++)
+            {
+                Engine.Step();
+            }
+        }));
         Assert.Equal(Moto.Indicator.transform.position, Player.transform.position);
         Assert.Equal(250f, Bike.life);
 

@@ -233,6 +233,21 @@ public class StreetLevelTests : GameTest
     }
 
     [Fact]
+    public void AnEnemyHitBySuperWhileDyingStillDiesAndIsReported()
+    {
+        Play(Scenes.AlexiaStart, 0);
+        Engine.Run(3f);
+        GameObject enemy = Enemies[0];
+        enemy.GetComponent<ControladorEnemigo>().vida = 9;
+        Punch(enemy);
+        Control.energy = Control.Originalenergy;
+        Tap("Super");
+        Engine.Run(3f);
+        Assert.True(enemy == null);
+        Assert.Equal(1, Level.ReturnMaximoMuertes());
+    }
+
+    [Fact]
     public void DamageResetsTheComboAndADeathCostsALife()
     {
         Play(Scenes.AlexiaStart, 0);
