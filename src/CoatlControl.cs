@@ -141,11 +141,9 @@ public class CoatlControl : MonoBehaviour
             ground = this.transform.position.y;
         }
 
-        // OriginalLife / 100 is integer division, so the thresholds move in whole steps of a
-        // hundredth; with OriginalLife 250 the step is 2, giving thresholds of 150, 100 and 50.
-        // Below 100 the step is 0, no threshold is ever below zero, and only the CoatlLife < 0
-        // check can trigger a knockdown.
-        if(CoatlLife < (OriginalLife / 100) * 75)
+        // The thresholds are 75, 50 and 25 percent of OriginalLife, rounded down; with
+        // OriginalLife 250 they are 187, 125 and 62.
+        if(CoatlLife < OriginalLife * 75 / 100)
         {
            
             // Each flag makes its knockdown fire once. A single hit that crosses several
@@ -158,7 +156,7 @@ public class CoatlControl : MonoBehaviour
             }
         }
 
-        if (CoatlLife < (OriginalLife / 100) * 50)
+        if (CoatlLife < OriginalLife * 50 / 100)
         {
 
             if (!Segunda)
@@ -169,7 +167,7 @@ public class CoatlControl : MonoBehaviour
             }
         }
 
-        if (CoatlLife < (OriginalLife / 100) * 25)
+        if (CoatlLife < OriginalLife * 25 / 100)
         {
 
             if (!Tercera)
@@ -180,9 +178,8 @@ public class CoatlControl : MonoBehaviour
             }
         }
 
-        // Strictly below zero, so a life that lands exactly on 0 does not yet start the death
-        // fall.
-        if(CoatlLife < 0)
+        // A life at or below zero starts the death fall.
+        if(CoatlLife <= 0)
         {
             if(!CoatlFall)
             {

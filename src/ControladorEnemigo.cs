@@ -169,6 +169,7 @@ public class ControladorEnemigo : MonoBehaviour
 					int numeroAleatorio = Random.Range (0, Monedas.Length);
 					Instantiate (Monedas [numeroAleatorio], this.gameObject.transform.position, Quaternion.identity);
 					Destroy (this.gameObject);
+					contadorMuerte = 0;
 				}
 			}
 		}
@@ -243,6 +244,7 @@ public class ControladorEnemigo : MonoBehaviour
 			if (ground + 0.2 >= this.transform.position.y) {
 				onGround = false;
 				jump = false;
+				jumpEnd = false;
 				slaming = false;
 				rebotar = false;
 				launch = false;
@@ -416,6 +418,9 @@ public class ControladorEnemigo : MonoBehaviour
 				vida -= 44f;
 			} else if (superPowerModifier == 5) {
 				vida -= 50f;
+			}
+			if (vida < 0) {
+				vida = 0;
 			}
 		}
 	}

@@ -90,6 +90,7 @@ public class ControladorEnemigoCopia : MonoBehaviour
 		if (jumpEnd) {
 			if (ground + 0.2 >= this.transform.position.y) {
 				jump = false;
+				jumpEnd = false;
 
 			}
 		}
@@ -103,12 +104,14 @@ public class ControladorEnemigoCopia : MonoBehaviour
 
 	void OnTriggerEnter2D(Collider2D golpe)
 	{
+		bool golpeado = false;
 		if (!jump) {
 			// The lane band uses the player's current y rather than the player's ground.
 			if (player.transform.position.y + 0.25f > this.transform.position.y) {
 				if (player.transform.position.y - 0.25f < this.transform.position.y) {
 					if (golpe.CompareTag ("Punch") || golpe.CompareTag ("Kick")) {
 						anim.SetTrigger ("Danno");
+						golpeado = true;
 					}
 				}
 			}
@@ -118,9 +121,9 @@ public class ControladorEnemigoCopia : MonoBehaviour
 			}
 		}
 		if (animPlayer.GetCurrentAnimatorStateInfo (0).IsName ("Uper") ||  animPlayer.GetCurrentAnimatorStateInfo (0).IsName ("Uper 0")) {
-			// An uppercut only launches the enemy from the ground, so a launch in the air does not
-			// restart the arc.
-			if (!jump) {
+			// An uppercut only launches the enemy from the ground, and only with a hit in its lane,
+			// so a launch in the air does not restart the arc.
+			if (golpeado) {
 				jump = true;
 				j = jumpForce;
 			}

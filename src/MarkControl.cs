@@ -336,26 +336,25 @@ public class MarkControl : MonoBehaviour {
 			}
 		}
 		
-		// OriginalLife / 100 is integer division, so with OriginalLife 150 the 75% mark is 1 * 75
-		// = 75, not 112; below 100 every threshold is 0. Each flag makes its knockdown fire once.
-		if(MarkLife < (OriginalLife / 100)* 75 && !Primera){
+		// The marks are 75, 50 and 25 percent of OriginalLife, rounded down; with OriginalLife 150
+		// the 75% mark is 112. Each flag makes its knockdown fire once.
+		if(MarkLife < OriginalLife * 75 / 100 && !Primera){
 			estadoMark = 6;
 			changeState = 0f;
 			Primera = true;
 		}
-		if(MarkLife < (OriginalLife / 100)* 50 && !Segunda){
+		if(MarkLife < OriginalLife * 50 / 100 && !Segunda){
 			estadoMark = 6;
 			changeState = 0f;
 			Segunda = true;
 		}
-		if(MarkLife < (OriginalLife / 100)* 25 && !Tercera){
+		if(MarkLife < OriginalLife * 25 / 100 && !Tercera){
 			estadoMark = 6;
 			changeState = 0f;
 			Tercera = true;
 		}
-		// Only a strictly negative life triggers the final knockdown; exactly 0 does not reach it
-		// here.
-		if(MarkLife < 0 && !MarkFall){
+		// A life at or below zero triggers the final knockdown.
+		if(MarkLife <= 0 && !MarkFall){
 			estadoMark = 6;
 			changeState = 0f;
 			MarkFall = true;

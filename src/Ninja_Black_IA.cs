@@ -111,6 +111,7 @@ public class Ninja_Black_IA : MonoBehaviour
 				if (nuevaPosicion == new Vector3(transform.position.x, player.transform.position.y,0f)){
 					comportamiento = 1;
 					stanby = false;
+					timeNextAction = 0f;
 					cambiarComportamiento = 0.0f;
 					walk = false;
 				}
@@ -226,6 +227,7 @@ public class Ninja_Black_IA : MonoBehaviour
 						else{
 							run = false;
                             punchit = true;
+                            timeNextAction = 0f;
 						}
                         if ((animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Run"))){
                             transform.position = nuevaPositionattak;
@@ -241,6 +243,7 @@ public class Ninja_Black_IA : MonoBehaviour
 						else{
 							run = false;
                             punchit = true;
+                            timeNextAction = 0f;
 						}
                         if ((animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Run"))){
                             transform.position = nuevaPositionattak;
@@ -277,6 +280,7 @@ public class Ninja_Black_IA : MonoBehaviour
                     timeNextAction = 2;
                     punchit=false;
                     stanby=true;
+                    run=false;
                     Debug.Log("CAYENDO");
                 }
 			break;

@@ -119,6 +119,7 @@ public class Ninja_Red_IA : MonoBehaviour
                     // With stanby false, the next flip in state 1 makes it true, so the enemy
                     // starts that state by standing still.
                     stanby = false;
+                    timeNextAction = 0;
 
                     cambiarComportamiento = 0f;
                     comportamiento = 3;
@@ -269,6 +270,7 @@ public class Ninja_Red_IA : MonoBehaviour
                         {
                             run = false;
                             punchit = true;
+                            timeNextAction = 0;
                         }
                         
                         // This allows Run instead of WalkB, because the chase plays the run
@@ -294,6 +296,7 @@ public class Ninja_Red_IA : MonoBehaviour
                         {
                             run = false;
                             punchit = true;
+                            timeNextAction = 0;
                         }
 
                         if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Run"))
@@ -337,6 +340,7 @@ public class Ninja_Red_IA : MonoBehaviour
                     timeNextAction = 2;
                     punchit = false;
                     stanby = true;
+                    run = false;
                     UnityEngine.Debug.Log("CAYENDO");
                 }
 

@@ -202,6 +202,7 @@ public class Ninja_White_IA : MonoBehaviour
                         {
                             run = false;
                             punchit = true;
+                            timeNextAction = 0;
                         }
                         if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Run"))
                         {
@@ -224,6 +225,7 @@ public class Ninja_White_IA : MonoBehaviour
                         {
                             run = false;
                             punchit = true;
+                            timeNextAction = 0;
                         }
                         if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Run"))
                         {
@@ -263,6 +265,7 @@ public class Ninja_White_IA : MonoBehaviour
                     timeNextAction = 2;
                     punchit = false;
                     stanby = true;
+                    run = false;
                     UnityEngine.Debug.Log("CAYENDO");
                 }
 

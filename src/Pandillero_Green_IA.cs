@@ -203,6 +203,7 @@ public class Pandillero_Green_IA : MonoBehaviour
                         {
                             walk = false;
                             punchit = true;
+                            timeNextAction = 0;
                             
                         }
                         // Movement is allowed only in standing or Walk, so a hit animation stops
@@ -229,6 +230,7 @@ public class Pandillero_Green_IA : MonoBehaviour
                         {
                             walk = false;
                             punchit = true;
+                            timeNextAction = 0;
                             
                         }
                         if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk"))

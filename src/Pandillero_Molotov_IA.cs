@@ -96,6 +96,7 @@ public class Pandillero_Molotov_IA : MonoBehaviour
                     // With stanby false, the next flip in state 1 makes it true, so the enemy
                     // stands while the throw plays.
                     stanby = false;
+                    timeNextAction = 0;
 
                     cambiarComportamiento = 0;
 
@@ -235,6 +236,7 @@ public class Pandillero_Molotov_IA : MonoBehaviour
                         {
                             walk = false;
                             punchit = true;
+                            timeNextAction = 0;
                         }
                         if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk"))
                         {
@@ -257,6 +259,7 @@ public class Pandillero_Molotov_IA : MonoBehaviour
                         {
                             walk = false;
                             punchit = true;
+                            timeNextAction = 0;
                         }
                         if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk"))
                         {

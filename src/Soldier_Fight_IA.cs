@@ -190,6 +190,7 @@ public class Soldier_Fight_IA : MonoBehaviour {
                             {
                                 walk = false;
                                 punchit = true;
+                                timeNextAction = 0f;
                             }
                         if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk")){
                             transform.position = movimientos;
@@ -209,6 +210,7 @@ public class Soldier_Fight_IA : MonoBehaviour {
                             {
                                 walk = false;
                                 punchit = true;
+                                timeNextAction = 0f;
                             }
                         if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk")){
                             transform.position = movimientos;

@@ -98,6 +98,7 @@ public class Soldier_Gun_IA : MonoBehaviour {
                     animPlayer.SetTrigger("Shot");
                     comportamiento = 1;
                     stanby = false;
+                    timeNextAction = 0f;
                     cambiarComportamiento = 0;
 
                     }
@@ -199,6 +200,7 @@ public class Soldier_Gun_IA : MonoBehaviour {
                             {
                                 walk = false;
                                 punchit = true;
+                                timeNextAction = 0f;
                             }
                         if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk")){
                             transform.position = movimientos;
@@ -217,6 +219,7 @@ public class Soldier_Gun_IA : MonoBehaviour {
                             {
                                 walk = false;
                                 punchit = true;
+                                timeNextAction = 0f;
                             }
                         if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk")){
                             transform.position = movimientos;

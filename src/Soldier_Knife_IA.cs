@@ -341,6 +341,7 @@ public class Soldier_Knife_IA : MonoBehaviour
                         {
                             walk = false;
                             punchit = true;
+                            timeNextAction = 0f;
                         }
 
                         if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk"))
@@ -363,6 +364,7 @@ public class Soldier_Knife_IA : MonoBehaviour
                         {
                             walk = false;
                             punchit = true;
+                            timeNextAction = 0f;
                         }
 
                         if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk"))

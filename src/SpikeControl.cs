@@ -136,11 +136,13 @@ public class SpikeControl : MonoBehaviour
             contadorDespertar = 0f;
             runBaseSpeed = 6.5f;
             maxNumRecorridos = 5;
+            anim.SetBool("Run", false);
+            numeroRecorridos = 0;
         }
 
-        // Life below zero is clamped to 0 and triggers the death fall; exactly 0 does not enter
-        // this branch.
-        if (SpikeLife < 0f)
+        // Life at or below zero is clamped to 0 and triggers the death fall, until he lies dead in
+        // state 8.
+        if (SpikeLife <= 0f && estadoSpike != 8)
         {
             jump = true;
             estadoSpike = 6;

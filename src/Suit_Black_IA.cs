@@ -171,6 +171,7 @@ public class Suit_Black_IA : MonoBehaviour {
                             else {
                                 walk = false;
                                 punchit = true;
+                                timeNextAction = 0;
                             }
                             
                             if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk")) {
@@ -187,6 +188,7 @@ public class Suit_Black_IA : MonoBehaviour {
                             else {
                                 walk = false;
                                 punchit = true;
+                                timeNextAction = 0;
                             }
                             if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk")) {
                                 transform.position = nextPosition;

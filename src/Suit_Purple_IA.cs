@@ -245,6 +245,7 @@ public class Suit_Purple_IA : MonoBehaviour {
                             else {
                                 walk = false;
                                 punchit = true;
+                                timeNextAction = 0;
                             }
                             if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk")) {
                                 
@@ -261,6 +262,7 @@ public class Suit_Purple_IA : MonoBehaviour {
                             else {
                                 walk = false;
                                 punchit = true;
+                                timeNextAction = 0;
                             }
                             if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk")) {
                                

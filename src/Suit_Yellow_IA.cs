@@ -159,6 +159,7 @@ public class Suit_Yellow_IA : MonoBehaviour {
 						} else {
 							walk = false;
 							punchit = true;
+							timeNextAction = 0;
 						}
 						if (animPlayer.GetCurrentAnimatorStateInfo (0).IsName ("standing") || animPlayer.GetCurrentAnimatorStateInfo (0).IsName ("Walk")) {
 							transform.position = pos;
@@ -172,6 +173,7 @@ public class Suit_Yellow_IA : MonoBehaviour {
 						} else {
 							walk = false;
 							punchit = true;
+							timeNextAction = 0;
 						}
 						if (animPlayer.GetCurrentAnimatorStateInfo (0).IsName ("standing") || animPlayer.GetCurrentAnimatorStateInfo (0).IsName ("Walk")) {
 							transform.position = pos;

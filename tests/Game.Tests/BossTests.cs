@@ -15,22 +15,25 @@ public class BossTests : GameTest
         return Level.Boss;
     }
 
-    static void RunUntil(System.Func<bool> done)
-    {
-        for (int i = 0; i < 2000 && !done(); i++)
-        {
-            Engine.Step();
-        }
-    }
-
-    /// <summary>A boss of 20 life: a landed hit takes half its bar, two more take it below 0.</summary>
-    static void ThreeHitsEndIt(GameObject boss, int id, int next)
+    /// <summary>A boss of 20 life: a landed hit takes half its bar and, below three quarters, knocks him down; once he is up and open to hits, the next takes it to 0 and ends it.</summary>
+    static void TwoHitsEndIt(GameObject boss, System.Func<int> state, System.Action open, int id, int next)
     {
         Punch(boss);
         Assert.Equal(50f, Bar);
-        Punch(boss);
+        Assert.Contains(state(), new[] { 6, 7 });
+        RunUntil(() => state() == 0);
+        open();
         Punch(boss);
         ReportedOnceThenLoads(id, next);
+    }
+
+    /// <summary>Lets Coatl's wave of enemies come in and ends it, which opens him to hits.</summary>
+    static void ClearWave()
+    {
+        Engine.Run(4f);
+        FinishWave();
+        Engine.Run(3f);
+        Assert.Equal(0, Level.GetMododeJuego());
     }
 
     /// <summary>The boss has fallen: the score is reported once under the level's id, then the next scene loads.</summary>
@@ -70,7 +73,7 @@ public class BossTests : GameTest
         GameObject mark = Load(Scenes.CharlieStart + 3, 1);
         mark.GetComponent<MarkControl>().OriginalLife = 20;
         Engine.Run(1f);
-        ThreeHitsEndIt(mark, 4, Scenes.CharlieStart + 4);
+        TwoHitsEndIt(mark, () => mark.GetComponent<MarkControl>().estadoMark, () => { }, 4, Scenes.CharlieStart + 4);
     }
 
     [Fact]
@@ -83,11 +86,8 @@ public class BossTests : GameTest
         Assert.Equal(100f, Bar);
         Assert.NotEqual(0, Level.GetMododeJuego());
 
-        Engine.Run(4f);
-        FinishWave();
-        Engine.Run(3f);
-        Assert.Equal(0, Level.GetMododeJuego());
-        ThreeHitsEndIt(coatl, 5, Scenes.AlexiaStart + 5);
+        ClearWave();
+        TwoHitsEndIt(coatl, () => coatl.GetComponent<CoatlControl>().estadoCoatl, ClearWave, 5, Scenes.AlexiaStart + 5);
     }
 
     [Fact]

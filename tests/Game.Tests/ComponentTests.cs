@@ -275,10 +275,12 @@ public class ComponentTests
         dummy.SendMessage("OnTriggerEnter2D", punch.AddComponent<BoxCollider2D>());
         Engine.Step();
         Assert.True(anim.GetBool("Danno"));
+        moves.Play("Uper");
+        dummy.SendMessage("OnTriggerEnter2D", new GameObject("body").AddComponent<BoxCollider2D>());
+        Engine.Step();
         Assert.Equal(0f, dummy.transform.position.y);
         for (int hop = 0; hop < 2; hop++)
         {
-            moves.Play("Uper");
             float ground = dummy.transform.position.y, top = ground;
             dummy.SendMessage("OnTriggerEnter2D", punch.GetComponent<BoxCollider2D>());
             for (int i = 0; i < 150; i++)

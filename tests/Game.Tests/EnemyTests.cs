@@ -85,6 +85,40 @@ public class EnemyTests : GameTest
     }
 
     [Theory]
+    [InlineData(2, typeof(Pandillero_Molotov_IA))]
+    [InlineData(8, typeof(Ninja_Red_IA))]
+    [InlineData(13, typeof(Soldier_Gun_IA))]
+    public void AThrowerStandsOnceItHasThrown(int kind, Type ai)
+    {
+        Wave(kind, 1);
+        dynamic thrower = Enemies.Single().GetComponent(ai);
+        RunUntil(() => thrower.comportamiento == 1 && thrower.walk);
+        thrower.comportamiento = 0;
+        RunUntil(() => thrower.comportamiento == 1);
+        Engine.Step();
+        Assert.False(thrower.walk);
+    }
+
+    [Theory]
+    [InlineData(6, typeof(Ninja_Black_IA))]
+    [InlineData(7, typeof(Ninja_White_IA))]
+    [InlineData(8, typeof(Ninja_Red_IA))]
+    public void ANinjaKnockedDownInItsRushStopsRunning(int kind, Type ai)
+    {
+        Wave(kind, 1);
+        GameObject enemy = Enemies.Single();
+        dynamic ninja = enemy.GetComponent(ai);
+        ninja.comportamiento = 2;
+        RunUntil(() => ninja.run);
+        enemy.transform.position = Player.transform.position + new Vector3(3, 0, 0);
+        Player.GetComponent<Animator>().Play("RoundKick", 0);
+        enemy.SendMessage("OnTriggerEnter2D", Blow("Kick"));
+        Engine.Step();
+        Assert.True(enemy.GetComponent<ControladorEnemigo>().fall);
+        Assert.False(enemy.GetComponent<Animator>().GetBool("Run"));
+    }
+
+    [Theory]
     [InlineData(0)]
     [InlineData(1)]
     public void AFlankingZombieDeathMovesTheNextOneIntoThePair(int slot)

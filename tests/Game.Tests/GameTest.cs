@@ -48,6 +48,14 @@ public abstract class GameTest : IDisposable
         Engine.Step();
     }
 
+    protected static void RunUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 2000 && !done(); i++)
+        {
+            Engine.Step();
+        }
+    }
+
     /// <summary>Leaves every enemy of the wave one hit from death and lands that hit.</summary>
     protected static void FinishWave()
     {

@@ -232,13 +232,16 @@ public class StreetLevelTests : GameTest
         Assert.Equal(before - 25f, enemy.GetComponent<ControladorEnemigo>().vida);
     }
 
-    [Fact]
-    public void AnEnemyHitBySuperWhileDyingStillDiesAndIsReported()
+    /// <summary>A punch of 9 leaves the enemy dying, or with less life than the super takes.</summary>
+    [Theory]
+    [InlineData(9f)]
+    [InlineData(10f)]
+    public void AnEnemyHitBySuperWhileDyingOrWithLessLifeThanItTakesStillDiesAndIsReported(float life)
     {
         Play(Scenes.AlexiaStart, 0);
         Engine.Run(3f);
         GameObject enemy = Enemies[0];
-        enemy.GetComponent<ControladorEnemigo>().vida = 9;
+        enemy.GetComponent<ControladorEnemigo>().vida = life;
         Punch(enemy);
         Control.energy = Control.Originalenergy;
         Tap("Super");
