@@ -61,7 +61,7 @@ public class ColliderJoystick : MonoBehaviour
     /// <summary>
     /// Logs the pointer position on every frame the mouse is held over the collider.
     /// </summary>
-    void OnMouseStay()
+    void OnMouseOver()
     {
         Vector2 inputpos = Input.mousePosition;
         Debug.Log("X = " + inputpos.x + " Y = " + inputpos.y);

@@ -1305,7 +1305,7 @@ public class ControlNivel : MonoBehaviour {
 			pause = false;
 			Time.timeScale = 1f;
 			BotonesDerecho.SetActive(true);
-			SuperBoton.SetActive(true);
+			SuperBoton.SetActive(player.GetComponent<PlayerControl>().energy == player.GetComponent<PlayerControl>().Originalenergy);
 			Joystick.SetActive (true);
 			PausaMenu.SetActive (false);
 		}
@@ -1328,7 +1328,7 @@ public class ControlNivel : MonoBehaviour {
 			pause = false;
 			Time.timeScale = 1f;
 			BotonesDerecho.SetActive(true);
-			SuperBoton.SetActive(true);
+			SuperBoton.SetActive(player.GetComponent<PlayerControl>().energy == player.GetComponent<PlayerControl>().Originalenergy);
 			Joystick.SetActive (true);
 			PausaMenu.SetActive (false);
 		}

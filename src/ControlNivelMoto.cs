@@ -39,7 +39,7 @@ public class ControlNivelMoto : MonoBehaviour {
 	float bottomRange;
 	float timeToNextCopter;
 	int sumar;
-	bool IncrCont;
+	int IncrCont;
 	float HitTime;
 	float FadeTime;
 	GameObject TotalControl;
@@ -135,7 +135,7 @@ public class ControlNivelMoto : MonoBehaviour {
 		}
 		
 		//Este if y el otro de tiempo crean unas animaciones de si un ninja es eliminado, para agregarlo más divertido. Guarda tambien el número de ninjas eliminados.
-		if(IncrCont){
+		if(IncrCont > 0){
 			sumar++;
 			NumberC.text=string.Empty+sumar;
 			if(sumar==2){
@@ -146,7 +146,7 @@ public class ControlNivelMoto : MonoBehaviour {
 			NumberC.CrossFadeAlpha(1.0f,0.001f,true);
 			Splat.CrossFadeAlpha(1.0f,0.001f,true);
 			Hit.GetComponent<Animator>().SetTrigger("Move");
-			IncrCont=false;
+			IncrCont--;
 			HitTime+=Time.deltaTime;
 			// The score adds the running kill count, so kills give 1, 2, 3 and so on; three kills
 			// give 6.
@@ -200,8 +200,8 @@ public class ControlNivelMoto : MonoBehaviour {
 	public void RegistrarMuerteMoto(){
 		// Called for each rider death; a kill is counted only while below MaximoEnemigos.
 		motoCount--;
-		if(sumar < MaximoEnemigos){
-			IncrCont=true;}
+		if(sumar + IncrCont < MaximoEnemigos){
+			IncrCont++;}
 		}
 
 	//Mata a todos los ninjas sobrantes

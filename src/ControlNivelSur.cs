@@ -1155,7 +1155,7 @@ public class ControlNivelSur : MonoBehaviour
             pause = false;
             Time.timeScale = 1;
             BotonesDerecho.SetActive(true);
-            SuperBoton.SetActive(true);
+            SuperBoton.SetActive(player.GetComponent<PlayerControl>().energy == player.GetComponent<PlayerControl>().Originalenergy);
             Joystick.SetActive(true);
             PausaMenu.SetActive(false);
         }
@@ -1180,7 +1180,7 @@ public class ControlNivelSur : MonoBehaviour
             pause = false;
             Time.timeScale = 1;
             BotonesDerecho.SetActive(true);
-            SuperBoton.SetActive(true);
+            SuperBoton.SetActive(player.GetComponent<PlayerControl>().energy == player.GetComponent<PlayerControl>().Originalenergy);
             Joystick.SetActive(true);
             PausaMenu.SetActive(false);
         }

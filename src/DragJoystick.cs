@@ -79,10 +79,10 @@ public class DragJoystick : MonoBehaviour
       // The second controller on a networked client gets the mirrored mapping (Lerp 1 to -1).
       // InverseLerp clamps, so an offset past distanciaMaxima reads as ±1. Example: rest x 0,
       // distanciaMaxima 2, x 1 gives 0.5, or -0.5 mirrored.
-      posicionNormalizada = new Vector2(Mathf.Lerp(1, -1, Mathf.InverseLerp(posicionOriginal.x - distanciaMaxima, posicionOriginal.x + distanciaMaxima, gameObject.transform.localPosition.x)), Mathf.Lerp(1, -1, Mathf.InverseLerp(posicionOriginal.z - distanciaMaxima, posicionOriginal.z + distanciaMaxima, gameObject.transform.localPosition.z)));
+      posicionNormalizada = new Vector2(Mathf.Lerp(1, -1, Mathf.InverseLerp(posicionOriginal.x - distanciaMaxima, posicionOriginal.x + distanciaMaxima, gameObject.transform.position.x)), Mathf.Lerp(1, -1, Mathf.InverseLerp(posicionOriginal.z - distanciaMaxima, posicionOriginal.z + distanciaMaxima, gameObject.transform.position.z)));
     }
     else
-      posicionNormalizada = new Vector2(Mathf.Lerp(-1, 1, Mathf.InverseLerp(posicionOriginal.x - distanciaMaxima, posicionOriginal.x + distanciaMaxima, gameObject.transform.localPosition.x)), Mathf.Lerp(-1, 1, Mathf.InverseLerp(posicionOriginal.z - distanciaMaxima, posicionOriginal.z + distanciaMaxima, gameObject.transform.localPosition.z)));
+      posicionNormalizada = new Vector2(Mathf.Lerp(-1, 1, Mathf.InverseLerp(posicionOriginal.x - distanciaMaxima, posicionOriginal.x + distanciaMaxima, gameObject.transform.position.x)), Mathf.Lerp(-1, 1, Mathf.InverseLerp(posicionOriginal.z - distanciaMaxima, posicionOriginal.z + distanciaMaxima, gameObject.transform.position.z)));
   }
 
 
@@ -102,7 +102,11 @@ public class DragJoystick : MonoBehaviour
       touchDrag = true;
       fingerID = p_fingerID;
       FingerRay();
-      Physics.Raycast(dragRay, out draggingRayInfo);
+      if (!Physics.Raycast(dragRay, out draggingRayInfo))
+      {
+        dragging = false;
+        return;
+      }
       currTarget = draggingRayInfo.transform;
       PlanoDesplazamiento = new Plane(sourceCamera.transform.forward, currTarget.position);
       PlanoDesplazamiento.Raycast(dragRay, out hitDistance);

@@ -1203,7 +1203,7 @@ public class PlayerControl : MonoBehaviour {
 						}
 						else
 						{
-							life -= 2;
+							life -= 5;
 							levelController.SendMessage("DamageContadorReset");
 							gameObject.GetComponent<SpriteRenderer>().material = Damage;
 							damageCount += Time.deltaTime;
@@ -1431,7 +1431,7 @@ public class PlayerControl : MonoBehaviour {
         }
         // The clamp leaves energy exactly equal to Originalenergy, which the Super checks compare
         // with ==.
-        if (energy > Originalenergy)
+        if (energy >= Originalenergy)
         {
             energy = Originalenergy;
             levelController.SendMessage("ActivateSBoton");
@@ -1493,7 +1493,6 @@ public class PlayerControl : MonoBehaviour {
 
     public void SumarDinero(int dineroExtra)
     {
-        TotalControl.GetComponent<GameController>().AddCoins(dineroExtra);
         TotalControl.GetComponent<GameController>().AddCoins(dineroExtra);
     }
 

@@ -29,6 +29,7 @@ public class PlayerHealth : MonoBehaviour
 
     void Update()
     {
+        Originalhealth = player.GetComponent<PlayerControl>().Originallife;
         // Same shift as the energy bar: life 60 of 100 gives -40, so the bar is 40% of its start
         // height and vanishes at full life.
         health = player.GetComponent<PlayerControl>().life * 100.0f / Originalhealth;

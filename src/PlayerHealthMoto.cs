@@ -29,6 +29,7 @@ public class PlayerHealthMoto : MonoBehaviour
 
     void Update()
     {
+        Originalhealth = player.GetComponent<PlayerMotorcycleControl>().Originalhealth;
         health = player.GetComponent<PlayerMotorcycleControl>().life * 100.0f / Originalhealth;
         health = health - 100.0f;
         // Motorcycle life is never floored at zero, so it can go negative; the clamp keeps the bar

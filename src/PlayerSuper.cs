@@ -30,6 +30,7 @@ public class PlayerSuper : MonoBehaviour {
 
     void Update()
     {
+        Originalhealth = player.GetComponent<PlayerControl>().Originallife;
         // This is a plain percent with no -100 shift, and this bar grows in width.
         health = player.GetComponent<PlayerControl>().life * 100.0f / Originalhealth;
         UpdateHealthBar();
@@ -39,9 +40,9 @@ public class PlayerSuper : MonoBehaviour {
     {
 
         // Lerp clamps t, so 100% or more is blue and 0% or less is red. Example: life 50 of 200 is
-        // 25%, giving a colour 75% toward red and a width of 25.25 × the cached width.
+        // 25%, giving a colour 75% toward red and a width of 0.25 × the cached width.
         healthBar.material.color = Color.Lerp(Color.blue, Color.red, 1 - health * 0.01f);
-        healthBar.transform.localScale = new Vector3(healthScale.x * health*1.01f, 1f, 1f);
+        healthBar.transform.localScale = new Vector3(healthScale.x * health*0.01f, 1f, 1f);
     }
 
 

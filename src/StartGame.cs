@@ -23,6 +23,10 @@ public class StartGame : MonoBehaviour
 		if(player == null)
         {
             player = GameObject.FindGameObjectWithTag("Player");
+            if (player == null)
+            {
+                return;
+            }
             if (Taunt1)
             {
                 player.GetComponent<Animator>().SetTrigger("Taunt1");

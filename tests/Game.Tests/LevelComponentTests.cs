@@ -86,6 +86,30 @@ public class LevelComponentTests : GameTest
     }
 
     [Fact]
+    public void TheTauntWaitsForThePlayerToExist()
+    {
+        StartGame intro = new GameObject("Intro").AddComponent<StartGame>();
+        intro.Taunt2 = true;
+        Engine.Step();
+        GameObject hero = new GameObject("Hero") { tag = "Player" };
+        Animator anim = hero.AddComponent<Animator>();
+        hero.AddComponent<PlayerControl>().enabled = false;
+        Engine.Step();
+        Assert.True(anim.GetBool("Taunt2"));
+    }
+
+    [Fact]
+    public void TheSuperBarWidensWithTheShareOfLifeLeft()
+    {
+        Play(Scenes.AlexiaStart, 0);
+        GameObject.Find("Bars(Clone)").GetComponent<PlayerHealth>().enabled = false;
+        new GameObject("SuperBar").AddComponent<PlayerSuper>();
+        Player.GetComponent<PlayerControl>().life = 25;
+        Engine.Step();
+        Assert.Equal(0.25f, GameObject.Find("HealthBar").transform.localScale.x, 3);
+    }
+
+    [Fact]
     public void TheDebugStickLogsTouchesAndClicks()
     {
         ColliderJoystick stick = new GameObject("stick").AddComponent<ColliderJoystick>();
@@ -97,7 +121,7 @@ public class LevelComponentTests : GameTest
             {
                 stick.SendMessage(touch, (object)0);
             }
-            foreach (string click in new[] { "OnMouseDown", "OnMouseStay", "OnMouseUp" })
+            foreach (string click in new[] { "OnMouseDown", "OnMouseOver", "OnMouseUp" })
             {
                 stick.SendMessage(click);
             }

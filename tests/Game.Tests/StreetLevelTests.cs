@@ -139,7 +139,7 @@ public class StreetLevelTests : GameTest
         Input.SetAxis("Horizontal", 1);
         Engine.Run(1f);
         Assert.True(coin == null);
-        Assert.Equal(10, PlayerPrefs.GetInt("Monedas"));
+        Assert.Equal(5, PlayerPrefs.GetInt("Monedas"));
         Assert.Equal(score + 1, Level.ReturnScore());
     }
 
@@ -356,6 +356,14 @@ public class StreetLevelTests : GameTest
         GameObject stick = GameObject.Find("Joystick(Clone)");
         Camera gui = GameObject.FindGameObjectWithTag("GUICamera").GetComponent<Camera>();
         Vector3 rest = stick.transform.position;
+        // The stick sits under a panel away from the origin, and a finger already lifted starts no drag.
+        GameObject panel = new GameObject("Panel");
+        panel.transform.position = new Vector3(2, 0, 3);
+        stick.transform.parent = panel.transform;
+        stick.SendMessage("OnTouchDown", 4);
+        Engine.Step();
+        Assert.Equal(Vector2.zero, stick.GetComponent<Joystick>().movimiento);
+
         Touch Finger(float x) => new Touch { fingerId = 4, position = gui.WorldToScreenPoint(rest + new Vector3(x, 0, 0)) };
         Input.SetTouches(Finger(0.2f));
         stick.SendMessage("OnTouchDown", 4);
