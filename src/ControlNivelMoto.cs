@@ -56,7 +56,7 @@ public class ControlNivelMoto : MonoBehaviour {
 		TotalControl = GameObject.FindGameObjectWithTag("TotalController");
 		TotalControl.GetComponent<GameController>().SetLvlContr();
 		//Crea el joystick y seleccion los controles para el jugador.
-		this.Joystick = (GameObject)Instantiate (prefabjoystick);
+		this.Joystick = Instantiate (prefabjoystick);
 		this.Joystick.transform.parent=gameObject.transform;
 		player = GameObject.FindGameObjectWithTag("Player");
 		//Asigna como el jugador por default.
@@ -106,7 +106,7 @@ public class ControlNivelMoto : MonoBehaviour {
 				if(timeToCreate<0){
 					// The random ranges are max-exclusive, so only EnemyNinjas 0 to 2 and
 					// NinjaGenerator 0 to 1 are used; each array needs at least that many entries.
-					GameObject Ninjax=Instantiate(EnemyNinjas[Random.Range(0,3)],NinjaGenerator[Random.Range(0,2)].transform.position,Quaternion.identity)as GameObject;
+					GameObject Ninjax=Instantiate(EnemyNinjas[Random.Range(0,3)],NinjaGenerator[Random.Range(0,2)].transform.position,Quaternion.identity);
 					//Le asigna al ninja un indicado random con las 5 variantes posibles.
 					for(int i=0;i<5;i++){
 						Ninjax.GetComponent<Ninja_Motorcycle_IA>().InidicadorMovimiento[i]=IndicadoresMovimiento[i];
@@ -128,7 +128,7 @@ public class ControlNivelMoto : MonoBehaviour {
 			//este if maneja la creación de los helicópteros, que es independiente de la cantidad de ninjas y el tiempo que se tarde en crearlos.
 			if (timeToNextCopter>0){
 				timeToNextCopter-= Time.deltaTime;}else{
-				GameObject Heli=Instantiate(Helicoptero)as GameObject;
+				GameObject Heli=Instantiate(Helicoptero);
 				Heli.transform.parent=gameObject.transform;
 				timeToNextCopter=Random.Range(9.0f,14.0f);
 			}		

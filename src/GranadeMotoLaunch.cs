@@ -45,7 +45,7 @@ public class GranadeMotoLaunch : MonoBehaviour {
 		// step.
 		if (transform.position == Objetivo) {
 			// Spawns 0.5 below the grenade and is parented under the level controller.
-			expl=Instantiate(explosion,new Vector3(gameObject.transform.position.x,gameObject.transform.position.y-0.5f,0),Quaternion.identity) as GameObject;
+			expl=Instantiate(explosion,new Vector3(gameObject.transform.position.x,gameObject.transform.position.y-0.5f,0),Quaternion.identity);
 			expl.GetComponent<ExplosionBehav>().ground=ground;
 			expl.transform.parent=GameObject.FindGameObjectWithTag("LevelController").transform;
 			Destroy(gameObject);

@@ -53,14 +53,14 @@ public class MiniGunShooting : MonoBehaviour {
 		// it. Barrells needs two entries when TwoBarrells is set, one otherwise.
 		if(TwoBarrells){
 		Instantiate(bullet,Barrells[0].transform.position,Quaternion.identity);
-		Explotion1 = Instantiate(Gunfire,Barrells[0].transform.position,Gunfire.transform.rotation) as GameObject;
+		Explotion1 = Instantiate(Gunfire,Barrells[0].transform.position,Gunfire.transform.rotation);
 		Explotion1.transform.parent = gameObject.transform;
 		Instantiate(bullet,Barrells[1].transform.position,Quaternion.identity);
-		Explotion2 = Instantiate(Gunfire,Barrells[1].transform.position,Gunfire.transform.rotation) as GameObject;
+		Explotion2 = Instantiate(Gunfire,Barrells[1].transform.position,Gunfire.transform.rotation);
 		Explotion2.transform.parent = gameObject.transform;
 		}else{
 			Instantiate(bullet,Barrells[0].transform.position,Quaternion.identity);
-			Explotion1 = Instantiate(Gunfire,Barrells[0].transform.position,Gunfire.transform.rotation) as GameObject;
+			Explotion1 = Instantiate(Gunfire,Barrells[0].transform.position,Gunfire.transform.rotation);
 			Explotion1.transform.parent = gameObject.transform;
 		}
 		}

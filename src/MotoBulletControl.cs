@@ -42,7 +42,7 @@ public class MotoBulletControl : MonoBehaviour
         if (golpe.CompareTag("Enemy")){
             // Depth window is asymmetric: hits when the rider's ground is within 0.65 above or
             // 0.25 below the shot's ground.
-            if(golpe.GetComponent<Ninja_Motorcycle_IA>().ground+(float)0.25 > ground && golpe.GetComponent<Ninja_Motorcycle_IA>().ground-(float)0.65 < ground){
+            if(golpe.GetComponent<Ninja_Motorcycle_IA>().ground+0.25f > ground && golpe.GetComponent<Ninja_Motorcycle_IA>().ground-0.65f < ground){
                 GameObject impacto = Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
                 impacto.transform.parent = GameObject.FindGameObjectWithTag("LevelController").transform;
             	Destroy(gameObject);
@@ -51,7 +51,7 @@ public class MotoBulletControl : MonoBehaviour
         if (golpe.CompareTag("BossTruck")){
             Debug.Log("Golpe");
             // The truck gets a wider window of one unit on either side of its ground.
-            if(golpe.GetComponent<TruckControl>().ground+(float)1 > ground && golpe.GetComponent<TruckControl>().ground-(float)1 < ground){
+            if(golpe.GetComponent<TruckControl>().ground+1f > ground && golpe.GetComponent<TruckControl>().ground-1f < ground){
             
                 GameObject impacto = Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
                 impacto.transform.parent = GameObject.FindGameObjectWithTag("LevelController").transform;

@@ -148,8 +148,8 @@ public class Ninja_Motorcycle_IA : MonoBehaviour
 		switch(estadoMotoNinja){
 			case 0:
                 // Each stop lasts 0.2 to 0.5 plus ModificadorIndividual seconds.
-                if (timeNextAction<=(float)0){
-                    timeNextAction = Random.Range((float)0.2, (float)0.5 + ModificadorIndividual);
+                if (timeNextAction<=0f){
+                    timeNextAction = Random.Range(0.2f, 0.5f + ModificadorIndividual);
                
                     
 
@@ -196,9 +196,9 @@ public class Ninja_Motorcycle_IA : MonoBehaviour
 			case 1:
                 step = 6.5f * Time.deltaTime;
                 // Tacks are dropped from 5 units ahead of the player and 0.6 above.
-                movimiento = Vector3.MoveTowards(transform.position, new Vector3(player.transform.position.x+(float)5, player.transform.position.y + (float)0.6, player.transform.position.z), step);
+                movimiento = Vector3.MoveTowards(transform.position, new Vector3(player.transform.position.x+5f, player.transform.position.y + 0.6f, player.transform.position.z), step);
                 transform.position = movimiento;
-                if (movimiento == new Vector3(player.transform.position.x+(float)5, player.transform.position.y + (float)0.6, player.transform.position.z)){
+                if (movimiento == new Vector3(player.transform.position.x+5f, player.transform.position.y + 0.6f, player.transform.position.z)){
                     animPlayer.SetTrigger("Tacks");
                     estadoMotoNinja = 0;
                     
@@ -215,9 +215,9 @@ public class Ninja_Motorcycle_IA : MonoBehaviour
 			case 2:
 				step = 6.5f * Time.deltaTime;
                 // Kunai is thrown from 7 units ahead and 1.7 below the player.
-                movimiento = Vector3.MoveTowards(transform.position, new Vector3(player.transform.position.x+(float)7, player.transform.position.y - (float)1.7, player.transform.position.z), step);
+                movimiento = Vector3.MoveTowards(transform.position, new Vector3(player.transform.position.x+7f, player.transform.position.y - 1.7f, player.transform.position.z), step);
                 transform.position = movimiento;
-                if (movimiento == new Vector3(player.transform.position.x+(float)7, player.transform.position.y-(float)1.7, player.transform.position.z)){
+                if (movimiento == new Vector3(player.transform.position.x+7f, player.transform.position.y-1.7f, player.transform.position.z)){
                     animPlayer.SetTrigger("Kunai");
                     estadoMotoNinja = 0;
                 }
@@ -278,19 +278,19 @@ public class Ninja_Motorcycle_IA : MonoBehaviour
     /// </summary>
     private int GetSortingOrder(){
         render = -1;
-        subground = ground-(float)0.4;
+        subground = ground-0.4f;
         subplayerGround = playerGround;
 
-        if (playerGround > (ground-(float)0.4))
+        if (playerGround > (ground-0.4f))
         {
             while (subplayerGround > subground){
-                subground += (float)0.15;
+                subground += 0.15f;
                 render += 2;
             }
         }
         else{
             while (subplayerGround < subground){
-                subground -= (float)0.15;
+                subground -= 0.15f;
                 render -= 2;
             }
             
