@@ -37,8 +37,7 @@ public class GranadeMotoLaunch : MonoBehaviour {
 	void Update () {
 	
 				float step = stepValue * Time.deltaTime; // calculate distance to move
-				Vector3 suOB = Vector3.MoveTowards (transform.position, Objetivo, step);
-				transform.position = suOB;
+				transform.position = Vector3.MoveTowards (transform.position, Objetivo, step);
 
 		
 		// Exact equality holds because MoveTowards returns the target itself once it is within
