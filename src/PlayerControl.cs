@@ -120,7 +120,7 @@ public class PlayerControl : MonoBehaviour {
         }
     }
 
-    float ejemplo;
+    float lastTapDeltaTime;
     float buttonup;
     bool buttondown;
     int tapCount;
@@ -270,7 +270,7 @@ public class PlayerControl : MonoBehaviour {
                 // doubling overshoots 2.4x maxSpeed, the value is set to 2x instead. Example with
                 // maxSpeed 4 and runSpeed already 8: doubling gives 16, above 9.6, so it becomes
                 // 8.
-                if (tapCount == 2 && buttonup - ejemplo < 0.65f)
+                if (tapCount == 2 && buttonup - lastTapDeltaTime < 0.65f)
                 {
                     run = true;
                     runSpeed *= 2;
@@ -279,7 +279,7 @@ public class PlayerControl : MonoBehaviour {
                         runSpeed = maxSpeed * 2f;
                     }
                 }
-                ejemplo = Time.deltaTime;
+                lastTapDeltaTime = Time.deltaTime;
             }
 
             // Releasing after a double-tap ends running and resets the tap state.
