@@ -135,7 +135,7 @@ public class ControlNivel : MonoBehaviour {
 		TotalControl = GameObject.FindGameObjectWithTag("TotalController");
 		TotalControl.GetComponent<GameController>().SetLvlContr();
 
-		Joystick = Instantiate(prefabjoystick) as GameObject;
+		Joystick = Instantiate(prefabjoystick);
 		Joystick.transform.parent = this.gameObject.transform;
 		player = GameObject.FindGameObjectWithTag ("Player");
 		// If no player came in from an earlier scene, the default prefab is spawned. It is then
@@ -155,7 +155,7 @@ public class ControlNivel : MonoBehaviour {
 		if(ActivarModoJefePrueba){
 			Boss.SetActive(true);
 		}
-		BotonesTotal = Instantiate (prefabButtons) as GameObject;
+		BotonesTotal = Instantiate (prefabButtons);
 		BotonesTotal.transform.parent = this.gameObject.transform;
 		BotonesDerecho = BotonesTotal.GetComponent<HUD_ControlesMovil>().botonRight;
 		SuperBoton = BotonesTotal.GetComponent<HUD_ControlesMovil>().boton_S;
@@ -163,7 +163,7 @@ public class ControlNivel : MonoBehaviour {
 		Joystick.GetComponent<Joystick>().FindPlayer();
 
 		GameObject BarradeVida2;
-		BarradeVida2 = Instantiate(BarrasPersonaje,BarrasPersonaje.transform.position,Quaternion.identity) as GameObject;
+		BarradeVida2 = Instantiate(BarrasPersonaje,BarrasPersonaje.transform.position,Quaternion.identity);
 		BarradeVida2.transform.parent = this.gameObject.transform;
 
 		player.GetComponent<CharlieIA> ().Joystick = Joystick;
@@ -352,7 +352,7 @@ public class ControlNivel : MonoBehaviour {
 				Foregrounds [3] = Foregrounds [2];
 				Foregrounds [2] = Foregrounds [1];
 				Foregrounds [1] = Foregrounds [0];
-				Foregrounds [0] = Instantiate (BaseForegrounds, new Vector3 (Foregrounds [1].transform.position.x - Foregrounddistance, Foregrounds [1].transform.position.y, 0), Quaternion.identity) as GameObject;
+				Foregrounds [0] = Instantiate (BaseForegrounds, new Vector3 (Foregrounds [1].transform.position.x - Foregrounddistance, Foregrounds [1].transform.position.y, 0), Quaternion.identity);
 				Foregrounds [0].transform.parent = this.gameObject.transform;
 
 				// Moving left takes back the decoration counter, so walking back and forth does
@@ -370,7 +370,7 @@ public class ControlNivel : MonoBehaviour {
 				Foregrounds [0] = Foregrounds [1];
 				Foregrounds [1] = Foregrounds [2];
 				Foregrounds [2] = Foregrounds [3];
-				Foregrounds [3] = Instantiate (BaseForegrounds, new Vector3 (Foregrounds [2].transform.position.x + Foregrounddistance, Foregrounds [2].transform.position.y, 0), Quaternion.identity) as GameObject;
+				Foregrounds [3] = Instantiate (BaseForegrounds, new Vector3 (Foregrounds [2].transform.position.x + Foregrounddistance, Foregrounds [2].transform.position.y, 0), Quaternion.identity);
 				Foregrounds [3].transform.parent = this.gameObject.transform;
 
 				// A new tile beyond the current camera limit counts as newly reached ground for
@@ -404,7 +404,7 @@ public class ControlNivel : MonoBehaviour {
 						if(random < 4.2f){
 							int num = UnityEngine.Random.Range(0,FGObjects.Length);
 
-							FGObjectsInGame[7] = Instantiate (FGObjects[num], new Vector3 (Foregrounds [3].transform.position.x, FGObjects [num].transform.position.y, 0), Quaternion.identity) as GameObject;
+							FGObjectsInGame[7] = Instantiate (FGObjects[num], new Vector3 (Foregrounds [3].transform.position.x, FGObjects [num].transform.position.y, 0), Quaternion.identity);
 							// Without a scrolling background, decorations go under
 							// Backgroundsfather. With one, they go under this level object.
 							if(fondo==false){
@@ -429,7 +429,7 @@ public class ControlNivel : MonoBehaviour {
 					Backgrounds [3] = Backgrounds [2];
 					Backgrounds [2] = Backgrounds [1];
 					Backgrounds [1] = Backgrounds [0];
-					Backgrounds [0] = Instantiate (BaseBackground, new Vector3 (Backgrounds [1].transform.position.x - Backgrounddistance, Backgrounds [1].transform.position.y, 0), Quaternion.identity) as GameObject;
+					Backgrounds [0] = Instantiate (BaseBackground, new Vector3 (Backgrounds [1].transform.position.x - Backgrounddistance, Backgrounds [1].transform.position.y, 0), Quaternion.identity);
 					Backgrounds [0].transform.parent = Backgroundsfather.transform;
 				}	
 				
@@ -438,7 +438,7 @@ public class ControlNivel : MonoBehaviour {
 					Backgrounds [0] = Backgrounds [1];
 					Backgrounds [1] = Backgrounds [2];
 					Backgrounds [2] = Backgrounds [3];
-					Backgrounds [3] = Instantiate (BaseBackground, new Vector3 (Backgrounds [2].transform.position.x + Backgrounddistance, Backgrounds [2].transform.position.y, 0), Quaternion.identity) as GameObject;
+					Backgrounds [3] = Instantiate (BaseBackground, new Vector3 (Backgrounds [2].transform.position.x + Backgrounddistance, Backgrounds [2].transform.position.y, 0), Quaternion.identity);
 					Backgrounds [3].transform.parent = Backgroundsfather.transform;
 				}
 			}
@@ -604,7 +604,7 @@ public class ControlNivel : MonoBehaviour {
 							//Instancia de items en reemplazo de Barrel
 							if(RepeticionesTotales % 2 == 0){
 							int ItemAIngresar = UnityEngine.Random.Range(0,ContenedorDeItem.Length);
-							GameObject	Item = Instantiate(ContenedorDeItem[ItemAIngresar], new Vector3(EnemySpawner[2].transform.position.x + 15, EnemySpawner[2].transform.position.y-1), Quaternion.identity) as GameObject;
+							GameObject	Item = Instantiate(ContenedorDeItem[ItemAIngresar], new Vector3(EnemySpawner[2].transform.position.x + 15, EnemySpawner[2].transform.position.y-1), Quaternion.identity);
 								Item.transform.parent = this.gameObject.transform;
 							}
 						}
@@ -848,7 +848,7 @@ public class ControlNivel : MonoBehaviour {
 				SpawnerPorSalir = UnityEngine.Random.Range(0,EnemySpawner.Length);
 			}
 			
-			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity) as GameObject;
+			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity);
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].transform.parent = this.gameObject.transform;
 
 			// Each enemy gets a reference back to this controller, plus its type row and slot, so
@@ -901,7 +901,7 @@ public class ControlNivel : MonoBehaviour {
 				SpawnerPorSalir = UnityEngine.Random.Range(0,EnemySpawner.Length);
 			}
 			
-			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity) as GameObject;
+			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity);
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].transform.parent = this.gameObject.transform;
 			
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].GetComponent<ControladorEnemigo>().controlador = this.gameObject;
@@ -926,7 +926,7 @@ public class ControlNivel : MonoBehaviour {
 				SpawnerPorSalir = UnityEngine.Random.Range(0,EnemySpawner.Length);
 			}
 			
-			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity) as GameObject;
+			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity);
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].transform.parent = this.gameObject.transform;
 			
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].GetComponent<ControladorEnemigo>().controlador = this.gameObject;
@@ -949,7 +949,7 @@ public class ControlNivel : MonoBehaviour {
 				SpawnerPorSalir = UnityEngine.Random.Range(0,EnemySpawner.Length);
 			}
 			
-			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity) as GameObject;
+			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity);
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].transform.parent = this.gameObject.transform;
 			
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].GetComponent<ControladorEnemigo>().controlador = this.gameObject;
@@ -997,7 +997,7 @@ public class ControlNivel : MonoBehaviour {
 				SpawnerPorSalir = UnityEngine.Random.Range(0,EnemySpawner.Length);
 			}
 			
-			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity) as GameObject;
+			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity);
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].transform.parent = this.gameObject.transform;
 			
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].GetComponent<ControladorEnemigo>().controlador = this.gameObject;
@@ -1019,7 +1019,7 @@ public class ControlNivel : MonoBehaviour {
 				SpawnerPorSalir = UnityEngine.Random.Range(0,EnemySpawner.Length);
 			}
 			
-			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity) as GameObject;
+			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity);
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].transform.parent = this.gameObject.transform;
 			
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].GetComponent<ControladorEnemigo>().controlador = this.gameObject;
@@ -1041,7 +1041,7 @@ public class ControlNivel : MonoBehaviour {
 				SpawnerPorSalir = UnityEngine.Random.Range(0,EnemySpawner.Length);
 			}
 			
-			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity) as GameObject;
+			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity);
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].transform.parent = this.gameObject.transform;
 			
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].GetComponent<ControladorEnemigo>().controlador = this.gameObject;
@@ -1063,7 +1063,7 @@ public class ControlNivel : MonoBehaviour {
 				SpawnerPorSalir = UnityEngine.Random.Range(0,EnemySpawner.Length);
 			}
 			
-			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity) as GameObject;
+			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity);
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].transform.parent = this.gameObject.transform;
 			
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].GetComponent<ControladorEnemigo>().controlador = this.gameObject;
@@ -1085,7 +1085,7 @@ public class ControlNivel : MonoBehaviour {
 				SpawnerPorSalir = UnityEngine.Random.Range(0,EnemySpawner.Length);
 			}
 			
-			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity) as GameObject;
+			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity);
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].transform.parent = this.gameObject.transform;
 			
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].GetComponent<ControladorEnemigo>().controlador = this.gameObject;
@@ -1107,7 +1107,7 @@ public class ControlNivel : MonoBehaviour {
 				SpawnerPorSalir = UnityEngine.Random.Range(0,EnemySpawner.Length);
 			}
 			
-			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity) as GameObject;
+			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity);
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].transform.parent = this.gameObject.transform;
 			
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].GetComponent<ControladorEnemigo>().controlador = this.gameObject;
@@ -1154,7 +1154,7 @@ public class ControlNivel : MonoBehaviour {
 				SpawnerPorSalir = UnityEngine.Random.Range(0,EnemySpawner.Length);
 			}
 			
-			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity) as GameObject;
+			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity);
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].transform.parent = this.gameObject.transform;
 			
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].GetComponent<ControladorEnemigo>().controlador = this.gameObject;
@@ -1176,7 +1176,7 @@ public class ControlNivel : MonoBehaviour {
 				SpawnerPorSalir = UnityEngine.Random.Range(0,EnemySpawner.Length);
 			}
 			
-			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity) as GameObject;
+			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity);
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].transform.parent = this.gameObject.transform;
 			
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].GetComponent<ControladorEnemigo>().controlador = this.gameObject;
@@ -1198,7 +1198,7 @@ public class ControlNivel : MonoBehaviour {
 				SpawnerPorSalir = UnityEngine.Random.Range(0,EnemySpawner.Length);
 			}
 			
-			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity) as GameObject;
+			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity);
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].transform.parent = this.gameObject.transform;
 			
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].GetComponent<ControladorEnemigo>().controlador = this.gameObject;
@@ -1220,7 +1220,7 @@ public class ControlNivel : MonoBehaviour {
 				SpawnerPorSalir = UnityEngine.Random.Range(0,EnemySpawner.Length);
 			}
 			
-			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity) as GameObject;
+			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity);
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].transform.parent = this.gameObject.transform;
 			
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].GetComponent<ControladorEnemigo>().controlador = this.gameObject;
@@ -1242,7 +1242,7 @@ public class ControlNivel : MonoBehaviour {
 				SpawnerPorSalir = UnityEngine.Random.Range(0,EnemySpawner.Length);
 			}
 			
-			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity) as GameObject;
+			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]] = Instantiate (Enemigos [EnemigoEnArreglo], new Vector3 (EnemySpawner [SpawnerPorSalir].transform.position.x, EnemySpawner [SpawnerPorSalir].transform.position.y, 0), Quaternion.identity);
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].transform.parent = this.gameObject.transform;
 			
 			EnemigosEnJuego [EnemigoEnArreglo, NumDeEnemigos [EnemigoEnArreglo]].GetComponent<ControladorEnemigo>().controlador = this.gameObject;

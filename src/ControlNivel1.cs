@@ -67,7 +67,7 @@ public class ControlNivel1 : MonoBehaviour {
 				Foregrounds[1]=Foregrounds[0];
 				// The new tile is placed after the shift, so Foregrounds[1] here is the old tile
 				// 0.
-				Foregrounds[0]=Instantiate(BaseForegrounds, new Vector3(Foregrounds[1].transform.position.x -20.45f, Foregrounds[1].transform.position.y, 0),Quaternion.identity) as GameObject;
+				Foregrounds[0]=Instantiate(BaseForegrounds, new Vector3(Foregrounds[1].transform.position.x -20.45f, Foregrounds[1].transform.position.y, 0),Quaternion.identity);
 				Foregrounds[0].transform.parent=gameObject.transform;
 			}
 			//El segundo if indica que se de reordenar los pisos 0 a 3, destruyendo el primero y creando un nuevo piso al final.
@@ -76,7 +76,7 @@ public class ControlNivel1 : MonoBehaviour {
 				Foregrounds[0]=Foregrounds[1];
 				Foregrounds[1]=Foregrounds[2];
 				Foregrounds[2]=Foregrounds[3];
-				Foregrounds[3]=Instantiate(BaseForegrounds, new Vector3(Foregrounds[2].transform.position.x +20.45f, Foregrounds[2].transform.position.y, 0),Quaternion.identity) as GameObject;
+				Foregrounds[3]=Instantiate(BaseForegrounds, new Vector3(Foregrounds[2].transform.position.x +20.45f, Foregrounds[2].transform.position.y, 0),Quaternion.identity);
 				Foregrounds[3].transform.parent=gameObject.transform;
 				//Las tres lineas de comandos acomodan la camara en las orillas para que el jugador no pueda ir atrás.
 				if(camera.GetComponent<CameraFollow>().maxXAndY.x < Foregrounds[3].transform.position.x){
@@ -97,7 +97,7 @@ public class ControlNivel1 : MonoBehaviour {
 				Backgrounds[3]=Backgrounds[2];
 				Backgrounds[2]=Backgrounds[1];
 				Backgrounds[1]=Backgrounds[0];
-				Backgrounds[0]=Instantiate(BaseBackground, new Vector3(Backgrounds[1].transform.position.x -19.71f, Backgrounds[1].transform.position.y, 0),Quaternion.identity) as GameObject;
+				Backgrounds[0]=Instantiate(BaseBackground, new Vector3(Backgrounds[1].transform.position.x -19.71f, Backgrounds[1].transform.position.y, 0),Quaternion.identity);
 				Backgrounds[0].transform.parent=Bacgroundsfather.transform;
 			}
 
@@ -106,7 +106,7 @@ public class ControlNivel1 : MonoBehaviour {
 				Backgrounds[0]=Backgrounds[1];
 				Backgrounds[1]=Backgrounds[2];
 				Backgrounds[2]=Backgrounds[3];
-				Backgrounds[3]=Instantiate(BaseBackground, new Vector3(Backgrounds[2].transform.position.x +19.71f, Backgrounds[2].transform.position.y, 0),Quaternion.identity) as GameObject;
+				Backgrounds[3]=Instantiate(BaseBackground, new Vector3(Backgrounds[2].transform.position.x +19.71f, Backgrounds[2].transform.position.y, 0),Quaternion.identity);
 				Backgrounds[3].transform.parent=Bacgroundsfather.transform;
 			}
 
@@ -117,7 +117,7 @@ public class ControlNivel1 : MonoBehaviour {
 			// Respawn happens on the first frame past 3 seconds, then the flag clears until
 			// something sets it again.
 			if(contar1 > 3){
-				Enemigos[0] = Instantiate(EnemigoBase,new Vector3(EnemySpawner[0].transform.position.x,EnemySpawner[0].transform.position.y,0) ,Quaternion.identity) as GameObject;
+				Enemigos[0] = Instantiate(EnemigoBase,new Vector3(EnemySpawner[0].transform.position.x,EnemySpawner[0].transform.position.y,0) ,Quaternion.identity);
 				Enemigos[0].transform.parent=gameObject.transform;
 				Enemigos[0].GetComponent<ControladorEnemigo>().controlador=gameObject;
 				Enemigos[0].GetComponent<EnemigosIA>().controlador=gameObject;
@@ -134,7 +134,7 @@ public class ControlNivel1 : MonoBehaviour {
 			contar2 += Time.deltaTime;
 			if(contar2 > 3){
 				// This enemy is placed at z 1, unlike slot 0 at z 0.
-				Enemigos[1] = Instantiate(EnemigoBase,new Vector3(EnemySpawner[1].transform.position.x,EnemySpawner[1].transform.position.y,1) ,Quaternion.identity) as GameObject;
+				Enemigos[1] = Instantiate(EnemigoBase,new Vector3(EnemySpawner[1].transform.position.x,EnemySpawner[1].transform.position.y,1) ,Quaternion.identity);
 				Enemigos[1].transform.parent=gameObject.transform;
 				Enemigos[1].GetComponent<ControladorEnemigo>().controlador=gameObject;
 				Enemigos[1].GetComponent<EnemigosIA>().controlador=gameObject;
