@@ -630,9 +630,9 @@ public class MarkControl : MonoBehaviour {
 			
 			// Horizontal drift stops inside the outer 5% of the screen width on either side so
 			// Mark is not pushed off camera.
-			Vector3 separator = camera.WorldToScreenPoint(this.gameObject.transform.position);
-			if (separator.x <= camera.pixelWidth * 0.05) h =0;
-			if (separator.x >= camera.pixelWidth - camera.pixelWidth * 0.05) h =0;									
+			Vector3 screenPos = camera.WorldToScreenPoint(this.gameObject.transform.position);
+			if (screenPos.x <= camera.pixelWidth * 0.05) h =0;
+			if (screenPos.x >= camera.pixelWidth - camera.pixelWidth * 0.05) h =0;									
 			Vector3 direction = Vector3.right * h + Vector3.up * j; 						
 			
 			direction *= 2.5f*Time.deltaTime;
