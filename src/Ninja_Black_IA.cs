@@ -51,7 +51,7 @@ public class Ninja_Black_IA : MonoBehaviour
 		cNivel = controlador.GetComponent<ControlNivel>();
 		siguienteGolpe = Random.Range(minTimeDaño, maxTimeDaño);
 		// Drawn but not read in the shown code.
-		esperaMovimiento = Random.Range((float)1,1.4f);
+		esperaMovimiento = Random.Range(1f,1.4f);
 
 		controlEnemigo = GetComponent<ControladorEnemigo>();
 
@@ -123,7 +123,7 @@ public class Ninja_Black_IA : MonoBehaviour
 				if (timeNextAction<=0){
 					animPlayer.ResetTrigger("Fall");
                     animPlayer.ResetTrigger("Danno");
-                    timeNextAction = Random.Range((float)1.8,3.0f);
+                    timeNextAction = Random.Range(1.8f,3.0f);
                
                     
 
