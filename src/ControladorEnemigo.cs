@@ -462,8 +462,7 @@ public class ControladorEnemigo : MonoBehaviour
 	private float asignarRango ()
 	{
 		// The get-up delay is drawn between 0.5 and 3 seconds.
-		float result = Random.Range (0.5f, 3);
-		return result;
+		return Random.Range (0.5f, 3);
 	}
 
 	public void iniciarMuerte()

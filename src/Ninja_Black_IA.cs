@@ -255,8 +255,7 @@ public class Ninja_Black_IA : MonoBehaviour
 					// The strike is chosen only on the first frame after arrival, 50/50 kick or
 					// punch.
 					if(timeNextAction == 0){
-						float add = Random.value;
-						if ( add < 0.5){
+						if ( Random.value < 0.5){
 							animPlayer.SetTrigger("Kick");
 						}else{
 							animPlayer.SetTrigger("Punch");
