@@ -195,9 +195,9 @@ public class Ninja_Black_IA : MonoBehaviour
 						
 					}
 					
-					Vector3 walk = (Vector3.right * x + Vector3.up * y) * runSpeed * Time.deltaTime;
+					Vector3 movimiento = (Vector3.right * x + Vector3.up * y) * runSpeed * Time.deltaTime;
                     if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("WalkB")){
-                        transform.position += walk;
+                        transform.position += movimiento;
                     }
 				}
 
