@@ -50,7 +50,7 @@ public class Ninja_Black_IA : MonoBehaviour
 
 		cNivel = controlador.GetComponent<ControlNivel>();
 		siguienteGolpe = Random.Range(minTimeDaño, maxTimeDaño);
-		// Drawn but not read in the shown code.
+		// Drawn but not read.
 		esperaMovimiento = Random.Range(1f,1.4f);
 
 		controlEnemigo = GetComponent<ControladorEnemigo>();

@@ -113,7 +113,7 @@ public class Ninja_Red_IA : MonoBehaviour
                 if (nextPosition == new Vector3(transform.position.x, player.GetComponent<PlayerControl>().ground, 0))
                 {
                     Debug.Log("Tu Y = "+transform.position.y+" Su Y = " +player.GetComponent<PlayerControl>().ground);
-                    // Entering state 3 stops all movement. In the code shown, only
+                    // Entering state 3 stops all movement. Only
                     // cambiarComportamientoAuno sets the state back to 1.
                     animPlayer.SetTrigger("Kunai");
                     // With stanby false, the next flip in state 1 makes it true, so the enemy
@@ -373,7 +373,7 @@ public class Ninja_Red_IA : MonoBehaviour
     }
 
     /// <summary>
-    /// The only code shown that leaves state 3.
+    /// The only code that leaves state 3.
     /// </summary>
     public void cambiarComportamientoAuno()
     {
