@@ -108,7 +108,7 @@ public class MolotovLaunch : MonoBehaviour {
 		// plays the sound and removes the bottle.
 		if(this.transform.position == Objetivo)
 		{
-			expl = Instantiate(explosion,new Vector3(gameObject.transform.position.x,gameObject.transform.position.y-0.5f,0f),Quaternion.identity) as GameObject;
+			expl = Instantiate(explosion,new Vector3(gameObject.transform.position.x,gameObject.transform.position.y-0.5f,0f),Quaternion.identity);
 			expl.GetComponent<ExplosionBehav>().ground = ground;
 			expl.transform.parent = GameObject.FindGameObjectWithTag("LevelController").transform;
 			Instantiate(SoundFX,transform.position,Quaternion.identity);
