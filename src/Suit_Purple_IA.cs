@@ -70,9 +70,9 @@ public class Suit_Purple_IA : MonoBehaviour {
                     else {
                         siguienteGolpe = siguienteGolpe = Random.Range(minTimeDaño, maxTimeDaño);
                         if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing")) {
-                            float something = Random.value;
+                            float azar = Random.value;
                             // Even odds between kick and punch.
-                            if (something < 0.5) {
+                            if (azar < 0.5) {
                                 animPlayer.SetTrigger("Kick");
                             }
                             else {
