@@ -19,9 +19,6 @@ public class SparkController : MonoBehaviour
 
     }
 
-    /// <summary>
-    /// Not called from the shown code; it has no callers here, so any caller is outside this class.
-    /// </summary>
     private void destruir()
     {
         Destroy(gameObject);
