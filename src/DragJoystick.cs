@@ -36,16 +36,16 @@ public class DragJoystick : MonoBehaviour
       if (Joystick1)
       {
         if (Network.isClient)
-          sourceCamera = GameObject.FindGameObjectWithTag("GUICamera2").GetComponent<Camera>() as Camera;
+          sourceCamera = GameObject.FindGameObjectWithTag("GUICamera2").GetComponent<Camera>();
         else
-          sourceCamera = GameObject.FindGameObjectWithTag("GUICamera").GetComponent<Camera>() as Camera;
+          sourceCamera = GameObject.FindGameObjectWithTag("GUICamera").GetComponent<Camera>();
       }
       else
       {
         if (Network.isServer)
-          sourceCamera = GameObject.FindGameObjectWithTag("GUICamera2").GetComponent<Camera>() as Camera;
+          sourceCamera = GameObject.FindGameObjectWithTag("GUICamera2").GetComponent<Camera>();
         else
-          sourceCamera = GameObject.FindGameObjectWithTag("GUICamera").GetComponent<Camera>() as Camera;
+          sourceCamera = GameObject.FindGameObjectWithTag("GUICamera").GetComponent<Camera>();
       }
       
     }
@@ -54,7 +54,7 @@ public class DragJoystick : MonoBehaviour
     {
       // In local play a camera set in the inspector is kept.
       if(!sourceCamera)
-        sourceCamera = GameObject.FindGameObjectWithTag("GUICamera").GetComponent<Camera>() as Camera;
+        sourceCamera = GameObject.FindGameObjectWithTag("GUICamera").GetComponent<Camera>();
     }
     posicionOriginal = gameObject.transform.position;
   }
