@@ -102,9 +102,9 @@ public class MenuControl : MonoBehaviour
 	GameObject TotalControl;
 	
 	/// <summary>
-	/// El nivel a cargar
+	/// El personaje elegido
 	/// </summary>
-	int nivelACargar;
+	int personaje;
 
 	// Use this for initialization
 	void Start ()
@@ -346,14 +346,14 @@ public class MenuControl : MonoBehaviour
 	/// <summary>
 	/// Cargar opción de jugar de un personaje
 	/// </summary>
-	public void CargarOpcionJugar (int nivelA)
+	public void CargarOpcionJugar (int personajeSel)
 	{//0  es Alexia 1 es Charlie
-		nivelACargar = nivelA;
+		personaje = personajeSel;
 		EligePersonaje.SetActive (false);
 		opcionParaJugar.SetActive (true);
 		// Continue only takes clicks once the selected character has a story started; disabling
 		// the collider blocks input without hiding the button.
-		if (!TotalControl.GetComponent<GameController> ().GetStoryStart (nivelACargar)) {
+		if (!TotalControl.GetComponent<GameController> ().GetStoryStart (personaje)) {
 			continuarOpcion.GetComponent<BoxCollider2D> ().enabled = false;
 		} else {
 			continuarOpcion.GetComponent<BoxCollider2D> ().enabled = true;
@@ -378,11 +378,11 @@ public class MenuControl : MonoBehaviour
 	{
 		// The character is set before the level load in every start path; any index other than 0
 		// or 1 loads no level.
-		TotalControl.GetComponent<GameController> ().SetPlayerSelc (nivelACargar);
-		if (nivelACargar == 0) {
+		TotalControl.GetComponent<GameController> ().SetPlayerSelc (personaje);
+		if (personaje == 0) {
 			TotalControl.GetComponent<GameController> ().SelectLevel (IniciosAlexia [0]);
 		}
-		if (nivelACargar == 1) {
+		if (personaje == 1) {
 			TotalControl.GetComponent<GameController> ().SelectLevel (IniciosCharlie [0]);
 		}
 		Instantiate (BotonSound);
@@ -393,16 +393,16 @@ public class MenuControl : MonoBehaviour
 	/// </summary>
 	public void CargarNivel ()
 	{
-		TotalControl.GetComponent<GameController> ().SetPlayerSelc (nivelACargar);
+		TotalControl.GetComponent<GameController> ().SetPlayerSelc (personaje);
 		opcionParaJugar.SetActive (false);
 		EligeNivel.SetActive (true);
 		// Only the number panel of the selected character is shown, and the same one is hidden on
 		// return.
-		if (nivelACargar == 0) {
+		if (personaje == 0) {
 			NumerosAlexia.SetActive (true);
 			EligeNivel.GetComponent<CheckLevelToOn> ().CargaAlexia ();
 		}
-		if (nivelACargar == 1) {
+		if (personaje == 1) {
 			NumerosCharlie.SetActive (true);
 			EligeNivel.GetComponent<CheckLevelToOn> ().CargaCharlie ();
 		}
@@ -414,7 +414,7 @@ public class MenuControl : MonoBehaviour
 	/// </summary>
 	public void SurvivalStart ()
 	{
-		TotalControl.GetComponent<GameController> ().SetPlayerSelc (nivelACargar);
+		TotalControl.GetComponent<GameController> ().SetPlayerSelc (personaje);
 		TotalControl.GetComponent<GameController> ().startSurvival ();
 		Instantiate (BotonSound);
 	}
@@ -426,10 +426,10 @@ public class MenuControl : MonoBehaviour
 	{
 		opcionParaJugar.SetActive (true);
 		EligeNivel.SetActive (false);
-		if (nivelACargar == 0) {
+		if (personaje == 0) {
 			NumerosAlexia.SetActive (false);
 		}
-		if (nivelACargar == 1) {
+		if (personaje == 1) {
 			NumerosCharlie.SetActive (false);
 		}
 		Instantiate (BotonSound);
@@ -448,9 +448,9 @@ public class MenuControl : MonoBehaviour
 	/// </summary>
 	public void continuarHistoria ()
 	{//cargar segun el personaje al nivel que le toque
-		TotalControl.GetComponent<GameController> ().SetPlayerSelc (nivelACargar);
+		TotalControl.GetComponent<GameController> ().SetPlayerSelc (personaje);
 		// Loads the level stored for the selected character's progress.
-		TotalControl.GetComponent<GameController> ().SelectLevel (TotalControl.GetComponent<GameController> ().GetLeveltoPlay (nivelACargar));
+		TotalControl.GetComponent<GameController> ().SelectLevel (TotalControl.GetComponent<GameController> ().GetLeveltoPlay (personaje));
 	}
 
 	/// <summary>
