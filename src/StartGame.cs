@@ -46,7 +46,7 @@ public class StartGame : MonoBehaviour
 	}
 
     /// <summary>
-    /// Not called from the shown code; it restores player control after the taunt.
+    /// Restores player control after the taunt.
     /// </summary>
     private void IniciarJuego()
     {
