@@ -50,8 +50,8 @@ public class Ninja_Black_IA : MonoBehaviour
 
 		cNivel = controlador.GetComponent<ControlNivel>();
 		siguienteGolpe = Random.Range(minTimeDaño, maxTimeDaño);
-		// Drawn but not read in the shown code.
-		esperaMovimiento = Random.Range((float)1,1.4f);
+		// Drawn but not read.
+		esperaMovimiento = Random.Range(1f,1.4f);
 
 		controlEnemigo = GetComponent<ControladorEnemigo>();
 
@@ -123,7 +123,7 @@ public class Ninja_Black_IA : MonoBehaviour
 				if (timeNextAction<=0){
 					animPlayer.ResetTrigger("Fall");
                     animPlayer.ResetTrigger("Danno");
-                    timeNextAction = Random.Range((float)1.8,3.0f);
+                    timeNextAction = Random.Range(1.8f,3.0f);
                
                     
 
@@ -195,9 +195,9 @@ public class Ninja_Black_IA : MonoBehaviour
 						
 					}
 					
-					Vector3 walk = (Vector3.right * x + Vector3.up * y) * runSpeed * Time.deltaTime;
+					Vector3 movimiento = (Vector3.right * x + Vector3.up * y) * runSpeed * Time.deltaTime;
                     if (animPlayer.GetCurrentAnimatorStateInfo(0).IsName("standing") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("Walk") || animPlayer.GetCurrentAnimatorStateInfo(0).IsName("WalkB")){
-                        transform.position += walk;
+                        transform.position += movimiento;
                     }
 				}
 
@@ -255,8 +255,7 @@ public class Ninja_Black_IA : MonoBehaviour
 					// The strike is chosen only on the first frame after arrival, 50/50 kick or
 					// punch.
 					if(timeNextAction == 0){
-						float add = Random.value;
-						if ( add < 0.5){
+						if ( Random.value < 0.5){
 							animPlayer.SetTrigger("Kick");
 						}else{
 							animPlayer.SetTrigger("Punch");
